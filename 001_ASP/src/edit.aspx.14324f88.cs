@@ -1,0 +1,34 @@
+using System;
+
+public partial class manager_CRM_hap_ok : cbClass.manager
+{
+    protected string keyid;
+    protected string title = "";
+    protected string avi = "";
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        keyid = Request["keyid"];
+        if (keyid != null)
+        {
+            if (keyid.Length > 0)
+            {
+                title = "编辑机会";
+            }
+            else
+            {
+                title = "添加机会";
+                //获取最后一条编号
+                Object obj = cbClass.DataClass.ExecuteScalar("select top 1 hap_01 from tbhap order by hap_01 desc");
+                if (obj != null)
+                {
+                    keyid = obj.ToString();
+                }
+            }
+        }
+        this.Title = title;
+        if (title.Length > 2)
+        {
+            avi = title.Substring(0, 2);
+        }
+    }
+}
