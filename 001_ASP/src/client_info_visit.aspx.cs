@@ -3,7 +3,7 @@ using System.Data;
 using System.Web.UI.WebControls;
 using cbClass;
 
-public partial class manager_CRM_client_info_visit : cbClass.manager
+public partial class manager_CRM_client_visit : cbClass.manager
 {
     protected Label l_tit;
     protected Repeater rp;

@@ -140,7 +140,7 @@ public partial class manager_CRM_order_add : cbClass.manager,System.Web.UI.ICall
 
         if (keyid == null)
         {
-            sql = "insert into tborder(order_02,order_03,order_04,order_05,order_06,order_07,order_08,order_09,order_10,order_11,order_12,order_13,order_14,order_15,order_16,order_17,client_01,user_01) values(@order_02,@order_03,@order_04,@order_05,@order_06,@order_07,@order_08,@order_09,@order_10,@order_11,@order_12,@order_13,@order_14,@order_15,@order_16,@order_17,client_01,"+ cookies.userID + ")";
+            sql = "insert into tborder(order_02,order_03,order_04,order_05,order_06,order_07,order_08,order_09,order_10,order_11,order_12,order_13,order_14,order_15,order_16,order_17,client_01,user_01) values(@order_02,@order_03,@order_04,@order_05,@order_06,@order_07,@order_08,@order_09,@order_10,@order_11,@order_12,@order_13,@order_14,@order_15,@order_16,@order_17,@client_01,"+ cookies.userID + ")";
         }
         else
         {

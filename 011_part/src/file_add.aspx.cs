@@ -9,7 +9,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-public partial class manager_desktop_file_add : manager
+public partial class manager_CRM_plan_add : manager
 {
     protected DataTable dt = new DataTable();
     private string keyid;

@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-public class manager_desktop_file_add : cbClass.manager
+public partial class manager_CRM_know_add : cbClass.manager
 {
     private string keyid;
     protected Repeater rp_title;

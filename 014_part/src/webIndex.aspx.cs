@@ -7,6 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using cbClass;
+using encrypt = cbClass.encrypt;
 
 public partial class manager_web_webIndex : cbClass.manager
 {

@@ -3,7 +3,7 @@
 /// <summary>
 /// main 的 Master 派生类型
 /// </summary>
-public class main : System.Web.UI.MasterPage {
+public class main_master : System.Web.UI.MasterPage {
     
     /// <summary>
     /// mainPage 控件。

@@ -19,7 +19,7 @@ namespace ASP {
                 }
                 else {
                     title = "添加产品";
-                    object obj = DataClass.ExecuteScalar("select top 1 message_01 from tbmessage order by message_01 desc");
+                    object obj = DataClass.ExecuteScalar("select top 1 merchant_01 from tbmerchant order by merchant_01 desc");
                     if (obj != null) { 
                         keyid=obj.ToString();          
                     

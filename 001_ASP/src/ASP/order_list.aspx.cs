@@ -26,7 +26,7 @@ namespace ASP {
            
                 string sql = null;
                 var dbParamList = new object[][]{
-					new object[]{"user_01",DbType.String,0,22}
+					new object[]{"user_01",DbType.String,0,cookies.userID}
 				};
                 sql = "select order_list_01 as 编号,order_list_02 as 产品名称,order_list_03 as 数量,order_list_04 as 定价,order_list_05 as 小计 from tborder_list where user_01=@user_01";
                 if (keyid != null && keyid !="")

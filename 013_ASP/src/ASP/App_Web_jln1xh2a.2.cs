@@ -1,6 +1,5 @@
 #pragma warning disable 1591
 
-namespace ASP {
     
     
     /// <summary>
@@ -339,6 +338,5 @@ namespace ASP {
             }
         }
     }
-}
 
 #pragma warning restore 1591

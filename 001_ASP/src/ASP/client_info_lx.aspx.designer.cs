@@ -1,0 +1,8 @@
+namespace ASP
+{
+    public partial class manager_CRM_client_info_lx
+    {
+        protected global::System.Web.UI.WebControls.Repeater rp;
+        protected global::control_pageGo PageGo1;
+    }
+}

@@ -1,0 +1,4 @@
+public partial class mTop
+{
+    protected global::System.Web.UI.WebControls.Label l_user;
+}

@@ -1,0 +1,5 @@
+public partial class manager_CRM_client_info_visit
+{
+    protected global::System.Web.UI.WebControls.Repeater rp;
+    protected global::control_pageGo PageGo1;
+}

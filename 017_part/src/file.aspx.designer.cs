@@ -1,0 +1,6 @@
+public partial class manager_desktop_file
+{
+    protected global::System.Web.UI.WebControls.Label l_tit;
+    protected global::System.Web.UI.WebControls.Repeater rp;
+    protected global::control_pageGo PageGo1;
+}

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="manager_setting_setting" %>
+<div class="nav">系统设置：<a href="/manager/setting/dictionary.aspx">数据字典</a> | <a href="/manager/tree/type.aspx">字典树</a> | <a href="/manager/tree/city.aspx">地区</a> | <a href="/manager/tree/branch.aspx">部门</a> | <a href="/manager/user/userMana.aspx">员工</a> | <a href="/manager/setting/interface.aspx">接口设置</a> | <a href="/manager/setting/history.aspx">操作记录</a> &gt; <asp:Label ID="l_nav" runat="server" /></div>
