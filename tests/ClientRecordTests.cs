@@ -16,17 +16,7 @@ public class ClientRecordTests
     private static string U() => Guid.NewGuid().ToString("N").Substring(0, 8);
 
     /// <summary>Runs SQL on the site's database and commits it.</summary>
-    private void Exec(string sql)
-    {
-        var psi = new System.Diagnostics.ProcessStartInfo("python3");
-        psi.ArgumentList.Add("-c");
-        psi.ArgumentList.Add("import sqlite3,sys;c=sqlite3.connect(sys.argv[1]);c.executescript(sys.argv[2]);c.commit()");
-        psi.ArgumentList.Add(Path.Combine(site.WebDir, "App_Data", "crm.db"));
-        psi.ArgumentList.Add(sql);
-        using var p = System.Diagnostics.Process.Start(psi);
-        p.WaitForExit();
-        Assert.Equal(0, p.ExitCode);
-    }
+    private void Exec(string sql) => site.Exec(sql);
 
     /// <summary>A client of the test's own: id, contact name (client_02), company (client_101).</summary>
     private (string id, string name, string company) Client()

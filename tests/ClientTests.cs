@@ -14,19 +14,7 @@ public class ClientTests
 
     private static string U() => Guid.NewGuid().ToString("N").Substring(0, 8);
 
-    /// <summary>Runs statements on the site's database and commits them.</summary>
-    private void Exec(string sql)
-    {
-        var psi = new ProcessStartInfo("python3") { RedirectStandardError = true };
-        psi.ArgumentList.Add("-c");
-        psi.ArgumentList.Add("import sqlite3,sys;c=sqlite3.connect(sys.argv[1]);c.executescript(sys.argv[2]);c.commit()");
-        psi.ArgumentList.Add(Path.Combine(site.WebDir, "App_Data", "crm.db"));
-        psi.ArgumentList.Add(sql);
-        using var p = Process.Start(psi);
-        string err = p.StandardError.ReadToEnd();
-        p.WaitForExit();
-        Assert.True(p.ExitCode == 0, err);
-    }
+    private void Exec(string sql) => site.Exec(sql);
 
     private string City(string name) => site.Scalar("select city_01 from tbcity where city_02='" + name + "'");
 

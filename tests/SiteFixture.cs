@@ -52,7 +52,7 @@ public class SiteFixture : IDisposable
     {
         var psi = new ProcessStartInfo("python3") { RedirectStandardOutput = true };
         psi.ArgumentList.Add("-c");
-        psi.ArgumentList.Add("import sqlite3,sys,json;print(json.dumps([[None if v is None else str(v) for v in r] for r in sqlite3.connect(sys.argv[1]).execute(sys.argv[2])]))");
+        psi.ArgumentList.Add("import sqlite3,sys,json;c=sqlite3.connect(sys.argv[1]);r=c.execute(sys.argv[2]).fetchall();c.commit();print(json.dumps([[None if v is None else str(v) for v in x] for x in r]))");
         psi.ArgumentList.Add(Path.Combine(WebDir, "App_Data", "crm.db"));
         psi.ArgumentList.Add(sql);
         psi.StandardOutputEncoding = Encoding.UTF8;
@@ -64,7 +64,7 @@ public class SiteFixture : IDisposable
 
     public string Scalar(string sql) => Query(sql).FirstOrDefault()?[0];
 
-    public void Exec(string sql) => Query(sql + ";select 1");
+    public void Exec(string sql) => Query(sql);
 
     /// <summary>A browser signed in as the given account (no code image fetched).</summary>
     public Browser SignIn(string user = "admin", string pass = "admin")

@@ -69,6 +69,7 @@
 <asp:TreeNode Text="商务门户" NavigateUrl="/manager/web/webOpen.aspx?inteface=2" />
 <asp:TreeNode Text="门户登录" NavigateUrl="/manager/web/autologin.aspx" />
 <asp:TreeNode Text="商机" NavigateUrl="/manager/web/shangChance.aspx" />
+<asp:TreeNode Text="统计图表" NavigateUrl="/graph.aspx" />
 <asp:TreeNode Text="在线升级" NavigateUrl="/update/Update.aspx" />
 <asp:TreeNode Text="产品激活" NavigateUrl="/error/delbox.aspx" />
 </asp:TreeNode>

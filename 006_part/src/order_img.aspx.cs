@@ -93,12 +93,12 @@ public partial class manager_CRM_order_img : cbClass.manager
 
         if (radio_style.SelectedValue == "销量")//销量
         {
-            selCmd = "select merchant_02,sum(order_list_05) as num from tbmerchant a inner join tborder_list b on a.merchant_01=b.merchant_01 " + strWhere + " group by merchant_02";
+            selCmd = "select merchant_02,sum(order_list_03) as num from tbmerchant a inner join tborder_list b on a.merchant_01=b.merchant_01 " + strWhere + " group by merchant_02";
             dt = DataClass.GetTable(selCmd);
         }
         else if (radio_style.SelectedValue == "销售额")//销售额
         {
-            selCmd = "select merchant_02,sum(order_list_03) as num from tbmerchant a inner join tborder_list b on a.merchant_01=b.merchant_01 " + strWhere + " group by merchant_02";
+            selCmd = "select merchant_02,sum(order_list_05) as num from tbmerchant a inner join tborder_list b on a.merchant_01=b.merchant_01 " + strWhere + " group by merchant_02";
             dt = DataClass.GetTable(selCmd);
         }
         #endregion

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/manager/MG.master" Inherits="manager_CRM_order_xls" Title="导出销售明细" %>
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/manager/MG.master" Inherits="manager_CRM_order_xls" Title="导出销售明细" ResponseEncoding="gb2312" ContentType="text/html; charset=gb2312" %>
 <%@ Register Src="~/control/dropTree.ascx" TagName="dropTree" TagPrefix="uc1" %>
 <script runat="server">
 string h(string c) { return Server.HtmlEncode(Eval(c).ToString()); }
@@ -19,5 +19,6 @@ string h(string c) { return Server.HtmlEncode(Eval(c).ToString()); }
 <script type="text/javascript">
 function boxOf(s,b){s=document.getElementById(s);b=document.getElementById(b);s.onchange=function(){b.value=s.selectedIndex<0?"":s.options[s.selectedIndex].text;};}
 boxOf('d_<%= drop_sort.UniqueID %>','<%= boxSort.ClientID %>');boxOf('d_<%= drop_brand.UniqueID %>','<%= boxBrand.ClientID %>');
+document.forms[0].acceptCharset="utf-8";
 </script>
 </asp:Content>
