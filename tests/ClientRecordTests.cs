@@ -38,26 +38,6 @@ public class ClientRecordTests
         return sb.ToString();
     }
 
-    /// <summary>Posts the form with a file in the upload control, as a browser does (multipart).</summary>
-    private static void PostFile(Browser b, string button, string fileName, byte[] data, params (string id, string value)[] values)
-    {
-        var f = b.Fields();
-        foreach (var (id, value) in values) f[f.ContainsKey(id) ? id : b.Name(id)] = value;
-        f[b.Name(button)] = "x";
-        var m = new MultipartFormDataContent();
-        foreach (var kv in f)
-        {
-            var s = new StringContent(kv.Value, Encoding.UTF8);
-            s.Headers.ContentType = null;
-            m.Add(s, kv.Key);
-        }
-        m.Add(new ByteArrayContent(data), b.Name("upfile"), fileName);
-        var r = b.Http.PostAsync(b.Url, m).Result;
-        b.Url = r.RequestMessage.RequestUri.PathAndQuery;
-        b.Html = r.Content.ReadAsStringAsync().Result;
-        Assert.DoesNotContain("Server Error in", b.Html);
-    }
-
     [Fact]
     public void ContactAddedByClientNameEditedSearchedDeleted()
     {
@@ -164,7 +144,7 @@ public class ClientRecordTests
         string no = "HT" + U();
         byte[] data = Encoding.ASCII.GetBytes("%PDF-1.4 contract " + no);
         b.Get(P + "client_pactAdd.aspx?keyid=" + cl.id);
-        PostFile(b, "bt_save", "contract.pdf", data, ("pact_02", no), ("pact_04", "年度合同"), ("pact_11", "12345.5"), ("drop_03", "服务合同"));
+        b.PostFile("bt_save", "contract.pdf", data, ("pact_02", no), ("pact_04", "年度合同"), ("pact_11", "12345.5"), ("drop_03", "服务合同"));
         Assert.Contains("客户合同信息添加成功", b.Html);
         string id = site.Scalar($"select pact_01 from tbpact where pact_02='{no}'");
         string file = site.Scalar($"select pact_12 from tbpact where pact_01={id}");
@@ -185,7 +165,7 @@ public class ClientRecordTests
 
         string bad = "HT" + U();
         b.Get(P + "client_pactAdd.aspx?keyid=" + cl.id);
-        PostFile(b, "bt_save", "tool.exe", new byte[] { 77, 90 }, ("pact_02", bad));
+        b.PostFile("bt_save", "tool.exe", new byte[] { 77, 90 }, ("pact_02", bad));
         Assert.Contains("请上传 /doc/xls/ppt/gif/jpeg/jpg/bmp/png/mp3/pdf/rtf/swf/txt/wav/wma/wmv/xml/rar/zip 格式文件", b.Html);
         Assert.Equal("0", site.Scalar($"select count(*) from tbpact where pact_02='{bad}'"));
     }

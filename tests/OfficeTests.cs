@@ -15,22 +15,6 @@ public class OfficeTests
     private string Id(string table, string col, string value) =>
         site.Scalar($"select {table}_01 from tb{table} where {col}='{value}' order by {table}_01 desc");
 
-    /// <summary>Posts the form back as multipart with a file in the upFile control, as a browser does.</summary>
-    private static void PostWithFile(Browser b, string button, string fileName, byte[] data, params (string id, string value)[] values)
-    {
-        var f = b.Fields();
-        foreach (var (id, value) in values) f[f.ContainsKey(id) ? id : b.Name(id)] = value;
-        f[b.Name(button)] = "x";
-        var content = new MultipartFormDataContent();
-        foreach (var kv in f) content.Add(new ByteArrayContent(Encoding.UTF8.GetBytes(kv.Value)), "\"" + kv.Key + "\"");
-        content.Add(new ByteArrayContent(data), "\"" + b.Name("upfile") + "\"", "\"" + fileName + "\"");
-        var action = System.Net.WebUtility.HtmlDecode(Browser.Attr(System.Text.RegularExpressions.Regex.Match(b.Html, "<form\\b[^>]*>").Value, "action"));
-        var r = b.Http.PostAsync(new Uri(new Uri("http://x" + b.Url), action).PathAndQuery, content).Result;
-        b.Url = r.RequestMessage.RequestUri.PathAndQuery;
-        b.Html = r.Content.ReadAsStringAsync().Result;
-        Assert.DoesNotContain("Server Error in", b.Html);
-    }
-
     private string AddNotice(Browser b, string title, string text)
     {
         string me = site.Scalar("select user_01 from tbuser where user_02='admin'");
@@ -67,7 +51,7 @@ public class OfficeTests
         string title = "A" + Tag(), me = site.Scalar("select user_01 from tbuser where user_02='admin'");
         byte[] data = Encoding.ASCII.GetBytes("attachment " + title);
         b.Get("/manager/desktop/message_add.aspx");
-        PostWithFile(b, "bt_save", "notes.txt", data, ("message_02", title), ("message_06", "," + me + ","), ("FCKeditor1", "x"));
+        b.PostFile("bt_save", "notes.txt", data, ("message_02", title), ("message_06", "," + me + ","), ("FCKeditor1", "x"));
         Assert.StartsWith("/manager/desktop/message_ok.aspx", b.Url);
         string path = site.Scalar($"select message_10 from tbmessage where message_02='{title}'");
         Assert.Matches("^/up_file/[0-9]+\\.txt$", path);
@@ -97,7 +81,7 @@ public class OfficeTests
     private string AddFile(Browser b, string name, string type)
     {
         b.Get("/manager/desktop/file_add.aspx");
-        PostWithFile(b, "bt_save", "doc.pdf", Encoding.ASCII.GetBytes("%PDF-1 " + name), ("file_02", name), ("drop_class", type),
+        b.PostFile("bt_save", "doc.pdf", Encoding.ASCII.GetBytes("%PDF-1 " + name), ("file_02", name), ("drop_class", type),
             ("file_04", "2026-03-05"), ("file_08", "7"), ("FCKeditor1", "<b>text " + name + "</b>"));
         Assert.StartsWith("/manager/desktop/file_ok.aspx", b.Url);
         Assert.Contains("添加文档成功", b.Html);

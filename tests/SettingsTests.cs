@@ -192,20 +192,9 @@ public class SettingsTests
         var b = site.SignIn(acct, "pw");
         b.Get("/manager/user/setting.aspx");
         Assert.Contains("员工" + acct, b.Html);
-        var f = b.Fields();
-        f[b.Name("user_03")] = "新名" + acct;
-        f[b.Name("drop")] = "01002";
-        f[b.Name("bt_save")] = "x";
-        string bd = Guid.NewGuid().ToString("N");
-        var body = new StringBuilder();
-        foreach (var kv in f) body.Append($"--{bd}\r\nContent-Disposition: form-data; name=\"{kv.Key}\"\r\n\r\n{kv.Value}\r\n");
-        body.Append($"--{bd}\r\nContent-Disposition: form-data; name=\"{b.Name("upfile")}\"; filename=\"p.gif\"\r\nContent-Type: image/gif\r\n\r\n");
-        var bytes = Encoding.UTF8.GetBytes(body.ToString()).Concat(Convert.FromBase64String("R0lGODlhAQABAIAAAAAAAP///yH5BAEAAAAALAAAAAABAAEAAAICRAEAOw=="))
-            .Concat(Encoding.UTF8.GetBytes($"\r\n--{bd}--\r\n")).ToArray();
-        var content = new ByteArrayContent(bytes);
-        content.Headers.TryAddWithoutValidation("Content-Type", "multipart/form-data; boundary=" + bd);
-        var r = b.Http.PostAsync(b.Url, content).Result;
-        Assert.EndsWith("setting_ok.aspx", r.RequestMessage.RequestUri.AbsolutePath);
+        b.PostFile("bt_save", "p.gif", Convert.FromBase64String("R0lGODlhAQABAIAAAAAAAP///yH5BAEAAAAALAAAAAABAAEAAAICRAEAOw=="),
+            ("user_03", "新名" + acct), ("drop", "01002"));
+        Assert.Contains("setting_ok.aspx", b.Url);
         var row = site.Query($"select user_03,city_01,user_14 from tbuser where user_02='{acct}'")[0];
         Assert.Equal(new[] { "新名" + acct, "01002" }, row.Take(2).ToArray());
         Assert.StartsWith("/up_file/", row[2]);

@@ -154,21 +154,35 @@ public class Browser
         return m.Groups[1].Value;
     }
 
-    /// <summary>Posts the page's form back with the given values (keys are control IDs or names) and a button.</summary>
-    public string Post(string button, params (string id, string value)[] values)
+    /// <summary>The page's fields with the given values (keys are control IDs or names) and a button.</summary>
+    private Dictionary<string, string> Form(string button, (string id, string value)[] values)
     {
         var f = Fields();
         foreach (var (id, value) in values)
             f[f.ContainsKey(id) ? id : Name(id)] = value;
         if (button != null) f[Name(button)] = "x";
-        return PostRaw(f);
+        return f;
     }
 
-    public string PostRaw(Dictionary<string, string> f, string url = null)
+    /// <summary>Posts the page's form back with the given values and a button.</summary>
+    public string Post(string button, params (string id, string value)[] values) => PostRaw(Form(button, values));
+
+    /// <summary>Posts the form as multipart with a file in the upFile control, as a browser does.</summary>
+    public string PostFile(string button, string fileName, byte[] data, params (string id, string value)[] values)
+    {
+        var m = new MultipartFormDataContent();
+        foreach (var kv in Form(button, values)) m.Add(new ByteArrayContent(Encoding.UTF8.GetBytes(kv.Value)), "\"" + kv.Key + "\"");
+        m.Add(new ByteArrayContent(data), "\"" + Name("upfile") + "\"", "\"" + fileName + "\"");
+        return Send(m);
+    }
+
+    public string PostRaw(Dictionary<string, string> f, string url = null) => Send(new FormUrlEncodedContent(f), url);
+
+    private string Send(HttpContent content, string url = null)
     {
         var action = WebUtility.HtmlDecode(Attr(Regex.Match(Html, @"<form\b[^>]*>", RegexOptions.IgnoreCase).Value, "action") ?? "");
         var target = url ?? (action == "" ? Url : new Uri(new Uri("http://x" + Url), action).PathAndQuery);
-        var r = Http.PostAsync(target, new FormUrlEncodedContent(f)).Result;
+        var r = Http.PostAsync(target, content).Result;
         Url = r.RequestMessage.RequestUri.PathAndQuery;
         Html = r.Content.ReadAsStringAsync().Result;
         Assert.DoesNotContain("Server Error in", Html);

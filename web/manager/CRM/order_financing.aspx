@@ -18,7 +18,6 @@ string h(string c) { return Server.HtmlEncode(Eval(c).ToString()); }
 <tr><td>合计</td><td></td><td><asp:Label ID="l_num" runat="server" /></td><td></td><td><asp:Label ID="l_price" runat="server" /></td><td colspan="5"></td></tr></table>
 <uc1:pageGo ID="PageGo1" runat="server" />
 <script type="text/javascript">
-function boxOf(s,b){s=document.getElementById(s);b=document.getElementById(b);s.onchange=function(){b.value=s.selectedIndex<0?"":s.options[s.selectedIndex].text;};}
 boxOf('d_<%= drop_sort.UniqueID %>','<%= boxSort.ClientID %>');boxOf('d_<%= drop_brand.UniqueID %>','<%= boxBrand.ClientID %>');
 </script>
 </asp:Content>

@@ -17,7 +17,6 @@ string h(string c) { return Server.HtmlEncode(Eval(c).ToString()); }
 <tr><td>合计</td><td></td><td><asp:Label ID="l_num" runat="server" /></td><td></td><td><asp:Label ID="l_price" runat="server" /></td><td colspan="4"></td></tr></table>
 </asp:Panel>
 <script type="text/javascript">
-function boxOf(s,b){s=document.getElementById(s);b=document.getElementById(b);s.onchange=function(){b.value=s.selectedIndex<0?"":s.options[s.selectedIndex].text;};}
 boxOf('d_<%= drop_sort.UniqueID %>','<%= boxSort.ClientID %>');boxOf('d_<%= drop_brand.UniqueID %>','<%= boxBrand.ClientID %>');
 document.forms[0].acceptCharset="utf-8";
 </script>

@@ -1,7 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/manager/MG.master" Inherits="manager_CRM_plan" %>
 <%@ Register Src="~/control/pageGo.ascx" TagName="pageGo" TagPrefix="uc1" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-<script type="text/javascript" src="/js/office.js"></script>
 <table class="tab"><tr><td><a href="plan.aspx">我的计划</a> | <a href="plan.aspx?type=under">下属计划</a> | <a href="plan_add.aspx">添加计划</a></td></tr>
 <tr><td>计划时间 <asp:TextBox ID="dateStart" runat="server" Width="90" /> 至 <asp:TextBox ID="dateEnd" runat="server" Width="90" />
 部门 <select id="drop_sear" name="drop_sear"><option value="">全部</option><%= cbClass.staticClass.getOption(cbClass.DataClass.GetTable("select branch_01,branch_02 from tbbranch order by branch_01")) %></select>

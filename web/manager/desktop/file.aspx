@@ -1,7 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/manager/MG.master" Inherits="manager_desktop_file" %>
 <%@ Register Src="~/control/pageGo.ascx" TagName="pageGo" TagPrefix="uc1" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-<script type="text/javascript" src="/js/office.js"></script>
 <table class="tab"><tr><td><a href="file.aspx">全部文档</a> | <a href="file_add.aspx">添加文档</a></td>
 <td align="right"><input type="text" id="go" /><input type="button" value="搜索" onclick="goSearch('go')" /></td></tr></table>
 <h3><asp:Label ID="l_tit" runat="server" Text="文档管理" /></h3>

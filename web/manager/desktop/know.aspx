@@ -1,7 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/manager/MG.master" Inherits="manager_desktop_know" %>
 <%@ Register Src="~/control/pageGo.ascx" TagName="pageGo" TagPrefix="uc1" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-<script type="text/javascript" src="/js/office.js"></script>
 <table class="tab"><tr><td><a href="know.aspx">全部</a>
 <asp:Repeater ID="rp_title" runat="server"><ItemTemplate> | <a href='know.aspx?class=<%# Server.UrlEncode(Eval("ID") + "") %>'><%# Server.HtmlEncode(Eval("名称") + "") %></a></ItemTemplate></asp:Repeater>
 | <a href="/manager/CRM/know_add.aspx">添加知识</a></td>

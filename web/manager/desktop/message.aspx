@@ -1,7 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/manager/MG.master" Inherits="manager_desktop_message" %>
 <%@ Register Src="~/control/pageGo.ascx" TagName="pageGo" TagPrefix="uc1" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-<script type="text/javascript" src="/js/office.js"></script>
 <table class="tab"><tr><td>
 <a href="message.aspx">全部通知</a> | <a href="message.aspx?read=0">未阅通知</a> | <a href="message.aspx?read=1">已阅通知</a> |
 <a href="message.aspx?read=my">我发布的通知</a> | <a href="message_add.aspx">发布通知</a>

@@ -2,7 +2,6 @@
 <%@ Register Src="~/control/upFile.ascx" TagName="upFile" TagPrefix="uc1" %>
 <%@ Register Assembly="CRM" Namespace="FredCK.FCKeditorV2" TagPrefix="FCKeditorV2" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-<script type="text/javascript" src="/js/office.js"></script>
 <p><a href="message.aspx">通知列表</a></p>
 <table class="form">
 <tr><td>通知主题</td><td><asp:TextBox ID="message_02" runat="server" Width="400" /></td></tr>

@@ -2,17 +2,10 @@
 <%@ Register Src="~/control/pageGo.ascx" TagName="pageGo" TagPrefix="uc1" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <div class="nav">短信：<a href="note.aspx">发送短信</a> | <a href="phrase.aspx">短语</a> | <a href="phrase_add.aspx">添加短语</a></div>
-<script type="text/javascript">
-function delChecked() {
-  var ids = '', c = document.getElementsByName('chk');
-  for (var i = 0; i < c.length; i++) if (c[i].checked) ids += c[i].value + ',';
-  if (ids && confirm('确定删除?')) location.href = 'phrase.aspx?delid=' + ids;
-}
-</script>
 <table class="list">
 <tr><th></th><th>编号</th><th>短语内容</th><th>操作</th></tr>
 <asp:Repeater ID="rp" runat="server"><ItemTemplate>
-<tr><td><input type="checkbox" name="chk" value="<%# Eval("编号") %>" /></td><td><%# Eval("编号") %></td><td><%# HttpUtility.HtmlEncode(Eval("短语内容").ToString()) %></td>
+<tr><td><input type="checkbox" name="cbid" value="<%# Eval("编号") %>" /></td><td><%# Eval("编号") %></td><td><%# HttpUtility.HtmlEncode(Eval("短语内容").ToString()) %></td>
 <td><a href="phrase_add.aspx?keyid=<%# Eval("编号") %>">编辑</a> <a href="phrase.aspx?delid=<%# Eval("编号") %>" onclick="return confirm('确定删除?')">删除</a></td></tr>
 </ItemTemplate></asp:Repeater>
 </table>

@@ -9,7 +9,6 @@
 <input type="submit" value="查询" /></p>
 <rsweb:ReportViewer ID="rv" runat="server" Width="100%" />
 <script type="text/javascript">
-function boxOf(s,b){s=document.getElementById(s);b=document.getElementById(b);s.onchange=function(){b.value=s.selectedIndex<0?"":s.options[s.selectedIndex].text;};}
 boxOf('d_<%= drop_sort.UniqueID %>','<%= boxSort.ClientID %>');boxOf('d_<%= drop_brand.UniqueID %>','<%= boxBrand.ClientID %>');
 </script>
 </asp:Content>

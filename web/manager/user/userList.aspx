@@ -1,8 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/manager/MG.master" Inherits="manager_user_userList" Title="选择员工" %>
 <%@ Register Src="~/control/pageGo.ascx" TagName="pageGo" TagPrefix="uc1" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-<script type="text/javascript" src="/js/setting.js"></script>
-<p><input type="text" id="go" /><input type="button" value="搜索" onclick="setSearch('go')" /> <a href="userList.aspx">全部</a></p>
+<p><input type="text" id="go" /><input type="button" value="搜索" onclick="goSearch('go')" /> <a href="userList.aspx">全部</a></p>
 <table class="list">
 <tr><th>姓名</th><th>性别</th><th>电话</th><th>手机</th><th>电子邮件</th><th>QQ</th><th>地址</th></tr>
 <asp:Repeater ID="rp" runat="server"><ItemTemplate>
