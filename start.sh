@@ -44,6 +44,7 @@ http {
   uwsgi_temp_path $RUN_DIR/uwsgi;
   scgi_temp_path $RUN_DIR/scgi;
   client_max_body_size 20m;
+  client_body_buffer_size 20m;
   server {
     listen 127.0.0.1:$PORT;
     root $WEB_DIR;

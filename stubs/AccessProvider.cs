@@ -1,7 +1,8 @@
 // Stand-in for the Access (Jet) engine, which cannot run here: an ADO.NET provider, registered in
 // web.config, that takes Access SQL, rewrites it for SQLite and runs it through Mono.Data.Sqlite.
-// Whole numbers come back as Int32 as Jet gives them; dates are stored as sortable text.
+// Whole numbers come back as Int32 as Jet gives them; dates bound to date columns are stored as sortable text.
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Globalization;
@@ -74,16 +75,39 @@ namespace AccessStub
         private DbCommand ready()
         {
             inner.CommandText = Translate(CommandText);
+            HashSet<string> dates = null;
             foreach (DbParameter p in inner.Parameters)
             {
                 object v = p.Value is DateTime ? DateText((DateTime)p.Value) : p.Value;
                 DateTime d;
-                if (v is string && TryDate((string)v, out d)) v = DateText(d);
+                if (v is string && TryDate((string)v, out d) && (dates = dates ?? DatePlaces(inner.CommandText)).Contains(p.ParameterName.TrimStart('@')))
+                    v = DateText(d);
                 p.DbType = v is string ? DbType.String : p.DbType == DbType.Date ? DbType.Object : p.DbType;
                 if (v is string) p.Size = 0;
                 p.Value = v;
             }
             return inner;
+        }
+
+        /// <summary>The placeholders bound to a DATETIME column: assigned, compared with or inserted into one.</summary>
+        private HashSet<string> DatePlaces(string sql)
+        {
+            HashSet<string> cols = new HashSet<string>(StringComparer.OrdinalIgnoreCase), names = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            using (DbCommand c = inner.Connection.CreateCommand())
+            {
+                c.CommandText = "select p.name from sqlite_master m, pragma_table_info(m.name) p where m.type='table' and p.type like 'DATE%'";
+                using (DbDataReader r = c.ExecuteReader()) while (r.Read()) cols.Add(r.GetString(0));
+            }
+            foreach (Match m in Regex.Matches(sql, @"(\w+)\s*(?:[<>=]+|\bbetween\b)\s*@(\w+)(?:\s+and\s+@(\w+))?|@(\w+)\s*[<>=]+\s*(?:\w+\.)?(\w+)", RegexOptions.IgnoreCase))
+            {
+                if (cols.Contains(m.Groups[1].Value)) { names.Add(m.Groups[2].Value); names.Add(m.Groups[3].Value); }
+                if (cols.Contains(m.Groups[5].Value)) names.Add(m.Groups[4].Value);
+            }
+            Match ins = Regex.Match(sql, @"\binsert\s+into\s+\w+\s*\(([^)]*)\)\s*values\s*\(([^)]*)\)", RegexOptions.IgnoreCase);
+            string[] into = ins.Groups[1].Value.Split(','), values = ins.Groups[2].Value.Split(',');
+            for (int i = 0; ins.Success && into.Length == values.Length && i < into.Length; i++)
+                if (cols.Contains(into[i].Trim())) names.Add(values[i].Trim().TrimStart('@'));
+            return names;
         }
 
         public override int ExecuteNonQuery() { return ready().ExecuteNonQuery(); }

@@ -17,11 +17,11 @@ public class MessageTests
     }
 
     /// <summary>Saves the interface page: SMS channel and account (001 and 004), portal, web site.</summary>
-    private Browser Settings(string channel = "一号通道", string smsPass = "demo123")
+    private Browser Settings(string channel = "一号通道", string smsPass = "demo123", string user001 = "demo")
     {
         var b = site.SignIn();
         b.Get("/manager/setting/interface.aspx");
-        b.Post("bt_link", ("red_Inc", channel), ("txt_user001", "demo"), ("txt_pass001", smsPass), ("txt_user004", "demo"),
+        b.Post("bt_link", ("red_Inc", channel), ("txt_user001", user001), ("txt_pass001", smsPass), ("txt_user004", "demo"),
             ("txt_pass004", smsPass), ("txt_IncCode004", "E01"), ("txt_user002", "portal"), ("txt_pass002", "pp"),
             ("txt_user003", "webuser"), ("txt_pass003", "wp"), ("txt_url003", "http://www.site.example/admin"));
         return b;
@@ -92,11 +92,14 @@ public class MessageTests
         Assert.Empty(Log(text));
     }
 
-    [Fact]
-    public void BalanceFallsAfterSending()
+    [Theory]
+    [InlineData("一号通道", "demo")]
+    [InlineData("二号通道", "old")]
+    public void BalanceFallsAfterSending(string channel, string channelOneUser)
     {
-        var b = Settings();
+        var b = Settings(channel, user001: channelOneUser);
         decimal before = Balance(b);
+        Assert.True(before > 0);
         Send(b, "13800001111,15900002222", "余额");
         Assert.Equal(before - 0.2m, Balance(b));
     }

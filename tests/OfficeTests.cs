@@ -37,9 +37,11 @@ public class OfficeTests
         Assert.Contains("公告", b.Html);
         Assert.DoesNotContain(title, b.Get("/manager/desktop/message.aspx?read=0"));
         Assert.Contains(title, b.Get("/manager/desktop/message.aspx?read=1"));
-        b.Get("/manager/desktop/message.aspx?delid=" + id + ",");
+        string title2 = "N" + Tag(), id2 = AddNotice(b, title2, "second");
+        b.Get("/manager/desktop/message.aspx?delid=," + id + "," + id2 + ",");
         Assert.Contains("删除成功", b.Html);
         Assert.DoesNotContain(title, b.Html);
+        Assert.DoesNotContain(title2, b.Html);
         Assert.DoesNotContain(title, b.Get("/manager/desktop/message.aspx?read=1"));
         Assert.Contains(title, b.Get("/manager/desktop/message.aspx?read=my"));
     }
@@ -98,8 +100,9 @@ public class OfficeTests
         foreach (var s in new[] { name, "产品资料", "2026-03-05", "管理员", "<b>text " + name + "</b>", "/up_file/" })
             Assert.Contains(s, b.Html);
         b.Get("/manager/desktop/file_add.aspx?keyid=" + id);
-        b.Post("bt_save", ("file_02", name + "x"), ("drop_class", "合同范本"), ("file_08", "9"));
+        b.Post("bt_save", ("file_02", name + "x"), ("drop_class", "合同范本"), ("file_04", ""), ("file_08", "9"));
         Assert.Contains("编辑文档成功", b.Html);
+        Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), site.Scalar("select file_04 from tbfile where file_01=" + id));
         Assert.Contains(name + "x", b.Get("/manager/desktop/file.aspx"));
         b.Get("/manager/desktop/file_show.aspx?keyid=" + id);
         Assert.Contains(name + "x", b.Html);

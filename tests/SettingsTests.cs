@@ -199,6 +199,10 @@ public class SettingsTests
         Assert.Equal(new[] { "新名" + acct, "01002" }, row.Take(2).ToArray());
         Assert.StartsWith("/up_file/", row[2]);
         Assert.True(System.IO.File.Exists(System.IO.Path.Combine(site.WebDir, row[2].TrimStart('/'))));
+        b.Get("/manager/user/setting.aspx");
+        b.PostFile("bt_save", "p.png", new byte[] { 137, 80, 78, 71 }, ("user_03", "拒图" + acct));
+        Assert.Contains("请上传 ", b.Html);
+        Assert.Equal(row, site.Query($"select user_03,city_01,user_14 from tbuser where user_02='{acct}'")[0]);
     }
 
     [Fact]

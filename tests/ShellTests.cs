@@ -13,7 +13,7 @@ public class ShellTests
     private static string U() => Guid.NewGuid().ToString("N").Substring(0, 8);
 
     [Fact]
-    public void MainDownloadsMessdataAndShowsItsNotice()
+    public void MainDownloadsMessdataAndShowsItsNoticeFromTheNextVisit()
     {
         string local = Path.Combine(site.WebDir, "servFile", "messdata.xml");
         File.Delete(local);
@@ -21,8 +21,9 @@ public class ShellTests
         b.Get("/main.aspx");
         Assert.True(File.Exists(local));
         Assert.Equal(File.ReadAllText(Path.Combine(site.VendorDir, "downfile", "CRM", "messdata.xml")), File.ReadAllText(local));
+        Assert.DoesNotContain("upwinpop(", b.Html);
         string title = Regex.Match(File.ReadAllText(local), "<title>(.*?)</title>").Groups[1].Value;
-        Assert.Contains("upwinpop('" + title + "'", b.Html);
+        Assert.Contains("upwinpop('" + title + "'", b.Get("/main.aspx"));
         Assert.Contains("mTop.aspx", b.Html);
         Assert.Contains("mLeft.aspx", b.Html);
         Assert.Contains("index.aspx", b.Html);

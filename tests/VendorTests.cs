@@ -35,19 +35,22 @@ public class VendorTests
     }
 
     [Fact]
-    public void UpdateUnpacksNewerZipAndRaisesEdition()
+    public void TwoNewerZipsInstalledOneAfterTheOtherRaiseEdition()
     {
-        string next = (decimal.Parse(Edition(), CultureInfo.InvariantCulture) + 0.001m).ToString("0.000", CultureInfo.InvariantCulture);
-        string zip = Path.Combine(site.VendorDir, "downfile", "CRM", next + ".zip");
-        using (var z = ZipFile.Open(zip, ZipArchiveMode.Create))
-        using (var w = new StreamWriter(z.CreateEntry("update_probe.txt").Open()))
-            w.Write("edition " + next);
         var b = site.SignIn();
-        b.Get("/update/Update.aspx");
-        Assert.Contains("BeginTrans('下载完成')", b.Html);
-        Assert.Contains("<script>completeUp();</script>", b.Html);
-        Assert.Equal("edition " + next, File.ReadAllText(Path.Combine(site.WebDir, "update_probe.txt")));
-        Assert.Equal(next, Edition());
+        for (int i = 0; i < 2; i++)
+        {
+            string next = (decimal.Parse(Edition(), CultureInfo.InvariantCulture) + 0.001m).ToString("0.000", CultureInfo.InvariantCulture);
+            string zip = Path.Combine(site.VendorDir, "downfile", "CRM", next + ".zip");
+            using (var z = ZipFile.Open(zip, ZipArchiveMode.Create))
+            using (var w = new StreamWriter(z.CreateEntry("update_probe.txt").Open()))
+                w.Write("edition " + next);
+            b.Get("/update/Update.aspx");
+            Assert.Contains("BeginTrans('下载完成')", b.Html);
+            Assert.Contains("<script>completeUp();</script>", b.Html);
+            Assert.Equal("edition " + next, File.ReadAllText(Path.Combine(site.WebDir, "update_probe.txt")));
+            Assert.Equal(next, Edition());
+        }
         b.Get("/update/Update.aspx");
         Assert.Contains("已经是最新版本", b.Html);
     }

@@ -18,14 +18,15 @@ public partial class manager_note_note_money : manager
         string profession = "";//名称
         string follow = "";//密码
         string key = "";//密钥
-        string sql = "select * from tbinterface where interface_01='001'";
+        string sql = "select * from tbinterface where interface_01 in ('001','004') order by interface_01";
         DataTable dt = DataClass.GetTable(sql);
         if (dt.Rows.Count > 0)
         {
-            url = dt.Rows[0]["interface_06"].ToString();
-            profession = dt.Rows[0]["interface_02"].ToString();
-            key = encrypt.Decrypt(dt.Rows[0]["interface_03"].ToString());
             follow = dt.Rows[0]["interface_05"].ToString();
+            DataRow row = follow == "二号通道" && dt.Rows.Count > 1 ? dt.Rows[1] : dt.Rows[0];
+            url = row["interface_06"].ToString();
+            profession = row["interface_02"].ToString();
+            key = encrypt.Decrypt(row["interface_03"].ToString());
         }
         if (follow == "二号通道")
         {

@@ -14,6 +14,7 @@ public partial class main : cbClass.manager
         if (!System.IO.File.Exists(path + committerPath))
         {
             downFile();
+            return;
         }
         DateTime LastWriteTime = System.IO.File.GetLastWriteTime(path + committerPath).Date;
         if (LastWriteTime < DateTime.Now.Date)

@@ -53,7 +53,11 @@ public partial class manager_user_setting : manager
     {
         string sql = "update tbuser set user_03=@user_03,user_06=@user_06,user_07=@user_07,user_08=@user_08,user_09=@user_09,user_10=@user_10,user_11=@user_11,user_12=@user_12,user_13=@user_13,user_14=@user_14,user_20=@user_20,city_01=@city_01 where user_01=@user_01";
         string sex = Request["radio_Sex"];
-        UpFile1.uploadFile();
+        if (UpFile1.uploadFile() == null) //图片被拒则不保存
+        {
+            bind();
+            return;
+        }
         object[][] para ={
       new object[]{"user_03",DbType.String,0,user_03.Text},
       new object[]{"user_06",DbType.String,0,sex},

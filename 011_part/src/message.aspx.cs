@@ -31,8 +31,8 @@ public partial class manager_desktop_message : manager
                     if (newRV != "")
                     {
                         newRV = newRV.Replace("," + cookies.userID + ",", ",");
-                        sql = "update tbmessage set message_08=@message_08 where message_01=@message_01";
-                        if (DataClass.ExecuteNonQuery(sql, new object[][]{
+                        string upSql = "update tbmessage set message_08=@message_08 where message_01=@message_01";
+                        if (DataClass.ExecuteNonQuery(upSql, new object[][]{
                             new object[]{"message_08",DbType.String,0,newRV},
                             new object[]{"message_01",DbType.String,0,arr[j]}
                         }) > 0)

@@ -131,6 +131,7 @@ public partial class Update : System.Web.UI.Page
             WebRequest r = WebRequest.Create(TempDown);
             WebResponse resp = r.GetResponse();
             fileSize = resp.ContentLength;
+            resp.Close();
             msgInfo("搜索下载文件");
             WebClient oWC = new WebClient();
             if (fileName != "")

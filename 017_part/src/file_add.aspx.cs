@@ -107,7 +107,7 @@ public partial class manager_desktop_file_add : cbClass.manager
             int.TryParse(file_08.Text, out num);
 
             DateTime date = DateTime.Now;
-            DateTime.TryParse(file_04.Text, out date);
+            if (!DateTime.TryParse(file_04.Text, out date)) date = DateTime.Now;
             file_04.Text = date.ToString("yyyy-MM-dd");            
 
             object[][] arr = 

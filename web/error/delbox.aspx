@@ -15,7 +15,7 @@
 <tr><td>激活码</td><td><asp:TextBox ID="txt_validate" runat="server" Width="260px" /></td></tr>
 <tr><td></td><td><asp:Button ID="bt_validate" runat="server" Text="激活" OnClick="bt_validate_Click" /> <asp:Label ID="lab_jh" runat="server" /></td></tr>
 </table>
-<asp:Label ID="lab_info" runat="server" />
+<asp:Label ID="lab_info" runat="server" EnableViewState="false" />
 </form>
 </body>
 </html>

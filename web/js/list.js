@@ -37,12 +37,6 @@ function tickMan(field) {
     var v = document.getElementById(field).value, c = document.getElementsByName('man');
     for (var i = 0; i < c.length; i++) c[i].checked = v.indexOf(',' + c[i].value + ',') != -1;
 }
-// Staff picker: hands the chosen id and name to the page that opened it.
-function pickUser(id, name) {
-    window.returnValue = id + ',' + name;
-    if (window.opener && window.opener.setUser) window.opener.setUser(id, name);
-    if (window.opener) window.close();
-}
 // Keeps a hidden box holding the text of the option chosen in a drop-down.
 function boxOf(s, b) {
     s = document.getElementById(s); b = document.getElementById(b);
