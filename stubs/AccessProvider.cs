@@ -98,11 +98,8 @@ namespace AccessStub
                 c.CommandText = "select p.name from sqlite_master m, pragma_table_info(m.name) p where m.type='table' and p.type like 'DATE%'";
                 using (DbDataReader r = c.ExecuteReader()) while (r.Read()) cols.Add(r.GetString(0));
             }
-            foreach (Match m in Regex.Matches(sql, @"(\w+)\s*(?:[<>=]+|\bbetween\b)\s*@(\w+)(?:\s+and\s+@(\w+))?|@(\w+)\s*[<>=]+\s*(?:\w+\.)?(\w+)", RegexOptions.IgnoreCase))
-            {
-                if (cols.Contains(m.Groups[1].Value)) { names.Add(m.Groups[2].Value); names.Add(m.Groups[3].Value); }
-                if (cols.Contains(m.Groups[5].Value)) names.Add(m.Groups[4].Value);
-            }
+            foreach (Match m in Regex.Matches(sql, @"(\w+)\s*[<>=]+\s*@(\w+)"))
+                if (cols.Contains(m.Groups[1].Value)) names.Add(m.Groups[2].Value);
             Match ins = Regex.Match(sql, @"\binsert\s+into\s+\w+\s*\(([^)]*)\)\s*values\s*\(([^)]*)\)", RegexOptions.IgnoreCase);
             string[] into = ins.Groups[1].Value.Split(','), values = ins.Groups[2].Value.Split(',');
             for (int i = 0; ins.Success && into.Length == values.Length && i < into.Length; i++)
