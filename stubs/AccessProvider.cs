@@ -78,7 +78,10 @@ namespace AccessStub
             HashSet<string> dates = null;
             foreach (DbParameter p in inner.Parameters)
             {
-                object v = p.Value is DateTime ? DateText((DateTime)p.Value) : p.Value;
+                // Text bound as a date must be a plain date, as under OleDb ("#...#" fails there).
+                object v = p.Value is string && p.DbType == DbType.Date
+                    ? DateTime.ParseExact(((string)p.Value).Trim(), dateForms, CultureInfo.InvariantCulture, DateTimeStyles.None) : p.Value;
+                v = v is DateTime ? DateText((DateTime)v) : v;
                 DateTime d;
                 if (v is string && TryDate((string)v, out d) && (dates = dates ?? DatePlaces(inner.CommandText)).Contains(p.ParameterName.TrimStart('@')))
                     v = DateText(d);

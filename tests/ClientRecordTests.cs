@@ -77,6 +77,7 @@ public class ClientRecordTests
         b.Post("bt_save", ("client_linkman_10", "13912345678"));
         Assert.Contains("client_child_ok.aspx", b.Url);
         Assert.Contains("客户联系人信息添加成功", b.Html);
+        Assert.Matches(@"<title>\s*甲&lt;乙\s*</title>", b.Get(P + "client_child_ok.aspx?title=" + Uri.EscapeDataString("甲&lt;乙成功")));
         string id = site.Scalar($"select max(client_linkman_01) from tbclient_linkman where client_01={cl.id}");
         b.Get(P + "client_man_show.aspx?keyid=" + id);
         Assert.Contains(cl.company, b.Html);
@@ -95,7 +96,7 @@ public class ClientRecordTests
         var cl = Client();
         string subj = "联系" + U();
         b.Get(P + "client_linkLogAdd.aspx?keyid=" + cl.id);
-        Assert.Contains("<option value=上门拜访>", b.Html);
+        Assert.Contains("<option value=\"上门拜访\">", b.Html);
         b.Post("bt_save", ("client_linklog_06", subj), ("drop_08", "上门拜访"), ("radio_way", "客户来电"), ("check_wait", "on"));
         Assert.Contains("client_child_ok.aspx", b.Url);
         string list = All(b, P + "client_linkLog.aspx");

@@ -48,6 +48,7 @@ public class ClientTests
         Assert.Contains(id, Ids(b.Get("/manager/CRM/client.aspx")));
         Assert.Contains(id, Ids(b.Get("/manager/CRM/client.aspx?class=" + WebUtility.UrlEncode("重要客户"))));
         Assert.DoesNotContain(id, Ids(b.Get("/manager/CRM/client.aspx?class=" + WebUtility.UrlEncode("潜在客户"))));
+        Assert.Contains("l_tit\">A&lt;B&gt;</span>", b.Get("/manager/CRM/client.aspx?class=" + WebUtility.UrlEncode("A<B>")));
         Assert.Equal(new[] { id }, Ids(b.Get("/manager/CRM/client.aspx?go=" + WebUtility.UrlEncode(company))));
         b.Get("/manager/CRM/client_show.aspx?keyid=" + id);
         Assert.Contains(company, b.Html);

@@ -137,6 +137,13 @@ public class OrderTests
         string n2 = site.Scalar("select order_02 from tborder where order_01=" + AddOrder(b, "单N2", "", null, ("品甲", 1, 1)));
         Assert.StartsWith(DateTime.Now.ToString("yyyyMMdd"), n1);
         Assert.Equal(long.Parse(n1) + 1, long.Parse(n2));
+        // Today's highest number typed by hand, no sale date but a payment date: saved, with that date.
+        string typed = DateTime.Now.ToString("yyyyMMdd") + "手工";
+        site.Exec($"insert into tborder(order_02) values('{typed}')");
+        b.Get("/manager/CRM/order_add.aspx");
+        b.Post("bt_save", ("order_03", "单N3"), ("order_17", "2030-05-08"));
+        site.Exec($"delete from tborder where order_02='{typed}'");
+        Assert.Equal("2030-05-08", site.Scalar("select order_17 from tborder where order_03='单N3'"));
     }
 
     /// <summary>Two orders in March 2031 and one in April: product F1 in category 类F, F2 elsewhere.</summary>

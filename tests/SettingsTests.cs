@@ -203,6 +203,9 @@ public class SettingsTests
         b.PostFile("bt_save", "p.png", new byte[] { 137, 80, 78, 71 }, ("user_03", "拒图" + acct));
         Assert.Contains("请上传 ", b.Html);
         Assert.Equal(row, site.Query($"select user_03,city_01,user_14 from tbuser where user_02='{acct}'")[0]);
+        b.Get("/manager/user/setting.aspx");
+        b.PostFile("bt_save", "P.JPG", new byte[] { 255, 216, 255 }, ("user_03", "大写" + acct));
+        Assert.Equal("大写" + acct, site.Scalar($"select user_03 from tbuser where user_02='{acct}'"));
     }
 
     [Fact]

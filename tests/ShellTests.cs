@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -106,10 +107,21 @@ public class ShellTests
         Assert.Contains("共有<label style='color:Red;'>25</label>条", b.Html);
         Assert.Contains("总页数<label style='color:Red;'>2</label>", b.Html);
         Assert.Contains("href=\"/manager/CRM/client.aspx?go=" + u + "&amp;page=2\">下一页", b.Html);
-        Assert.Contains("<a href='/manager/CRM/client.aspx?go=" + u + "&page=2'", b.Html);
+        Assert.Contains("<a href='/manager/CRM/client.aspx?go=" + u + "&amp;page=2'", b.Html);
         b.Get("/manager/CRM/client.aspx?go=" + u + "&page=2");
         Assert.Equal(5, Rows(b.Html));
         Assert.Contains("href=\"/manager/CRM/client.aspx?go=" + u + "&amp;page=1\">上一页", b.Html);
         Assert.Contains("<font class=bg>2</font>", b.Html);
+
+        // A search holding an apostrophe and the word "page", with the page parameter between two others.
+        string name = "O'Neilpage" + U(), cls = WebUtility.UrlEncode("重要客户");
+        for (int i = 0; i < 21; i++)
+            site.Exec("insert into tbclient(client_101,client_02,client_104) values('" + name.Replace("'", "''") + i + "','人','重要客户')");
+        Assert.Equal(20, Rows(b.Get("/manager/CRM/client.aspx?go=" + name)));
+        b.Get($"/manager/CRM/client.aspx?class={cls}&page=1&go={name}");
+        string next = $"/manager/CRM/client.aspx?class={cls}&amp;go={name.Replace("'", "&#39;")}&amp;page=";
+        Assert.Contains($"<a href='{next}2'", b.Html);
+        Assert.Contains($"location.href=\"{next.Replace("&#39;", "\\u0027")}\"+this.value", b.Html);
+        Assert.Equal(1, Rows(b.Get(WebUtility.HtmlDecode(next) + "2")));
     }
 }

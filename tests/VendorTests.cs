@@ -99,6 +99,10 @@ public class VendorTests
         Assert.Equal(site.Scalar("select interface_03 from tbinterface where interface_01='003'"), Field(b.Html, "crm_passwd"));
         Assert.Equal(siteKey, Field(b.Html, "loginkey"));
         Assert.Equal("http://www.site.example/admin", Field(b.Html, "loginUrl"));
+        // The same site given with https gives the same key.
+        site.Exec("update tbinterface set interface_04='https://www.site.example/admin' where interface_01='003'");
+        foreach (var url in new[] { "/manager/web/webIndex.aspx", "/manager/web/webOpen.aspx?inteface=3" })
+            Assert.Equal(siteKey, Field(b.Get(url), "loginkey"));
     }
 
     [Fact]

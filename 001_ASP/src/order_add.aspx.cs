@@ -129,7 +129,9 @@ public partial class manager_CRM_order_add : cbClass.manager,System.Web.UI.ICall
                 if (MaxNo.Length > 4)
                 {
                     string newNo = "0000";
-                    int newIQ = Convert.ToInt32(MaxNo.Substring(MaxNo.Length - 4)) + 1;
+                    int newIQ = 0;
+                    int.TryParse(MaxNo.Substring(MaxNo.Length - 4), out newIQ);
+                    newIQ = newIQ + 1;
                     MaxNo = newNo + newIQ.ToString();
                     MaxNo = MaxNo.Substring(MaxNo.Length - 4);
                     order_02.Text = DateTime.Now.ToString("yyyyMMdd") + MaxNo;
@@ -151,6 +153,10 @@ public partial class manager_CRM_order_add : cbClass.manager,System.Web.UI.ICall
         try
         {
             day = Convert.ToDateTime(order_07.Text);
+        }
+        catch { }
+        try
+        {
             day2 = Convert.ToDateTime(order_17.Text);
         }
         catch { }
@@ -182,8 +188,8 @@ public partial class manager_CRM_order_add : cbClass.manager,System.Web.UI.ICall
             int.TryParse(keyid,out id);
             if (id == 0)
             {
-                sql = "select order_01 from tborder order by order_01 desc";
-                object last = DataClass.ExecuteScalar(sql);
+                sql = "select order_01 from tborder where user_01=@user_01 order by order_01 desc";
+                object last = DataClass.ExecuteScalar(sql, new object[][] { new object[] { "user_01", DbType.String, 0, cookies.userID } });
                 if (last != null)
                 {
                     id = (int)last;

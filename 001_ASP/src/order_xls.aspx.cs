@@ -31,13 +31,13 @@ public partial class manager_CRM_order_xls : cbClass.manager
         if (boxStart.Text != "")
         {
             s += " and order_07>=@starDate";
-            p = new object[] { "starDate", DbType.Date, 0, "#" + boxStart.Text + "#" };
+            p = new object[] { "starDate", DbType.Date, 0, boxStart.Text };
             arr.Add(p);
         }
         if (boxEnd.Text != "")
         {
             s += " and order_07<=@endDate";
-            p = new object[] { "endDate", DbType.Date, 0, "#" + boxEnd.Text + "#" };
+            p = new object[] { "endDate", DbType.Date, 0, boxEnd.Text };
             arr.Add(p);
         }
         if (boxSort.Text != "")

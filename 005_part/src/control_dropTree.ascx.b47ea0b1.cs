@@ -117,7 +117,7 @@ public partial class control_dropTree : System.Web.UI.UserControl
         {
             this.Value = Request["d_" + this.UniqueID];
         }
-        html.Append("<script>document.getElementById('d_" + this.UniqueID + "').value='" + this.Value + "'; </script>");
+        html.Append("<script>document.getElementById('d_" + this.UniqueID + "').value='" + HttpUtility.JavaScriptStringEncode(this.Value) + "'; </script>");
         return html.ToString();
         #endregion
     }

@@ -85,9 +85,9 @@ public partial class control_pageGo : System.Web.UI.UserControl
                     tsurl = tsurl.Substring(0, tsurl.IndexOf("&"));
                 }
             }
-            this.rawUrl = this.rawUrl.Replace(tsurl, "");
+            if (tsurl != "") this.rawUrl = this.rawUrl.Replace(tsurl, "");
         }
-        this.rawUrl = this.rawUrl.Replace("&&", "").Replace("?&", "").Trim("?&".ToCharArray());
+        this.rawUrl = this.rawUrl.Replace("&&", "&").Replace("?&", "?").Trim("?&".ToCharArray());
         if (this.rawUrl.IndexOf("?") > 0)
         {
             this.rawUrl = this.rawUrl + "&" + this.PageName + "=";
@@ -193,7 +193,7 @@ public partial class control_pageGo : System.Web.UI.UserControl
         System.Text.StringBuilder htmPage = new System.Text.StringBuilder();
         for (int i = startNumber; i <= endNumber; i++)
         {
-            htmPage.Append("<a" + (i == this.pageNum ? "" : " href='" + this.rawUrl + i + "'style='cursor:pointer'") + "><font " + (i == this.pageNum ? "class=bg" : "") + ">" + i + "</font></a>");
+            htmPage.Append("<a" + (i == this.pageNum ? "" : " href='" + HttpUtility.HtmlAttributeEncode(this.rawUrl) + i + "'style='cursor:pointer'") + "><font " + (i == this.pageNum ? "class=bg" : "") + ">" + i + "</font></a>");
         }
         pageNumber.InnerHtml = htmPage.ToString();
     }
@@ -201,7 +201,7 @@ public partial class control_pageGo : System.Web.UI.UserControl
     protected string bindDrop()
     {
         System.Text.StringBuilder html = new System.Text.StringBuilder();
-        html.Append("<select onchange=\"location.href='" + this.rawUrl + "'+this.value\" >");
+        html.Append("<select onchange=\"location.href='" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(this.rawUrl)) + "'+this.value\" >");
         for (int i = 1; i <= this.pageCount; i++)
         {
             html.Append("<option value='" + i + "'" + (i == this.pageNum ? " selected" : "") + ">" + i + "</option>");
@@ -218,7 +218,7 @@ public partial class control_pageGo : System.Web.UI.UserControl
             str = "<font>共有<label style='color:Red;'>" + this.countRecord + "</label>条</font>"
              + "<font>每页<label style='color:Red;'>" + this.PageSize + "</label>条</font> "
              + "<font>总页数<label style='color:Red;'>" + this.pageCount + "</label></font>"
-             + "<font>GO:<input type='text' style='border:none;overflow:hidden;width:30px;height:12px;color:red;' onblur='if(this.value!=" + this.pageNum + "){if(!Number(this.value)){this.value=" + this.pageNum + "}else{if(this.value>" + this.pageCount + "){this.value=" + this.pageNum + "}else{location.href=\"" + this.rawUrl + "\"+this.value}}}' value=" + this.pageNum + " /></font>";
+             + "<font>GO:<input type='text' style='border:none;overflow:hidden;width:30px;height:12px;color:red;' onblur='if(this.value!=" + this.pageNum + "){if(!Number(this.value)){this.value=" + this.pageNum + "}else{if(this.value>" + this.pageCount + "){this.value=" + this.pageNum + "}else{location.href=\"" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(this.rawUrl)) + "\"+this.value}}}' value=" + this.pageNum + " /></font>";
         }
         else if (this.Style == 2)
         {

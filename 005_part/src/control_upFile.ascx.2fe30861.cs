@@ -77,14 +77,15 @@ public partial class control_upFile : System.Web.UI.UserControl
             if (enName.LastIndexOf(".") > 0)
             {
 
-                enName = enName.Substring(enName.LastIndexOf(".") + 1);
+                enName = enName.Substring(enName.LastIndexOf(".") + 1).ToLower();
             }
+            else enName = "";
             if (this.upfile.PostedFile.ContentLength > 1024 * this.FileSize)
             {
                 cbClass.staticClass.messBox(this.Page, "文件不能超过" + this.FileSize + "K!");
                 return null;
             }
-            if (this.FileStyle.IndexOf(enName) == -1)
+            if ((this.FileStyle + "/").IndexOf("/" + enName + "/") == -1)
             {
                 cbClass.staticClass.messBox(this.Page, "请上传 " + this.FileStyle + " 格式文件");
 
@@ -96,7 +97,7 @@ public partial class control_upFile : System.Web.UI.UserControl
             this.fileName = "/up_file/" + saveFileName;
             try
             {
-                string oldFile = System.IO.Path.GetFullPath(Server.MapPath(".") + this.upfileName.Text);
+                string oldFile = System.IO.Path.GetFullPath(Server.MapPath("~" + this.upfileName.Text));
                 string uploadRoot = System.IO.Path.GetFullPath(saveDirectory);
                 if (oldFile.StartsWith(uploadRoot, StringComparison.OrdinalIgnoreCase))
                 {

@@ -11,6 +11,6 @@ public partial class manager_CRM_client_child_ok : cbClass.manager
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        this.Title = Server.HtmlDecode(Request["title"]).Replace("成功","");
+        this.Title = Server.HtmlEncode(Server.HtmlDecode(Request["title"]).Replace("成功",""));
     }
 }

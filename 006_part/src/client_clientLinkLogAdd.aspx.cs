@@ -87,7 +87,7 @@ public partial class manager_CRM_client_client_linkLogAdd : cbClass.manager
         DataTable table = DataClass.GetTable(selCmd);
         foreach (DataRow row in table.Rows)
         {
-            sb.Append("<option value=" + row["type_02"] + ">" + row["type_02"] + "</option>");
+            sb.Append("<option value=\"" + HttpUtility.HtmlAttributeEncode(row["type_02"].ToString()) + "\">" + row["type_02"] + "</option>");
         }
         this.label_08.Text =sb.ToString();
     }

@@ -49,7 +49,7 @@ public partial class manager_CRM_know_add : cbClass.manager
                 know_04.Text = dr["know_04"].ToString();
                 FCKeditor1.Value = dr["know_05"].ToString();
                 know_06.Text = dr["know_06"].ToString();
-                l_option.Text += "<script>document.getElementById('drop_class').value='" + dr["type_01"].ToString() + "'</script>";
+                l_option.Text += "<script>document.getElementById('drop_class').value='" + HttpUtility.JavaScriptStringEncode(dr["type_01"].ToString()) + "'</script>";
             }
         }
     }

@@ -25,7 +25,7 @@ public partial class manager_web_webIndex : cbClass.manager
             {
                 string url = "http://soft.portal.example/CRMweb/webManage.aspx";
                 string loginUrl = webDomain;
-                webDomain = webDomain.ToLower().Replace("http://", "").Trim();
+                webDomain = webDomain.ToLower().Replace("http://", "").Replace("https://", "").Trim();
                 if (webDomain.IndexOf("/") != -1)
                 {
                     webDomain = webDomain.Substring(0, webDomain.IndexOf("/"));

@@ -49,7 +49,7 @@ public partial class manager_web_webOpen : cbClass.manager
             if (dt.Rows.Count > 0)
             {
                 string url = dt.Rows[0]["interface_04"].ToString();
-                string webDomain = url.ToLower().Replace("http://", "").Trim();
+                string webDomain = url.ToLower().Replace("http://", "").Replace("https://", "").Trim();
                 if (webDomain != "")
                 {
                     if (webDomain.IndexOf("/") != -1)

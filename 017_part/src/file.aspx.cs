@@ -45,7 +45,7 @@ public partial class manager_desktop_file : cbClass.manager
         //菜单点击查询
         if (drop_class != null)
         {
-            l_tit.Text = drop_class;
+            l_tit.Text = Server.HtmlEncode(drop_class);
             strsql = strsql + " and file_06=@file_06";
             arr.Add(new object[]{"file_06",DbType.String,0,drop_class});
         }

@@ -49,14 +49,14 @@ where a.order_01>0";
         if (boxStart.Text != "")
         {
             SQL += " and order_07>=@starDate";
-            param = new object[] { "starDate", DbType.Date, 0, "#" + boxStart.Text + "#" };
+            param = new object[] { "starDate", DbType.Date, 0, boxStart.Text };
             paramList.Add(param);
         }
 
         if (boxEnd.Text != "")
         {
             SQL += " and order_07<=@endDate";
-            param = new object[] { "endDate", DbType.Date, 0, "#" + boxEnd.Text + "#" };
+            param = new object[] { "endDate", DbType.Date, 0, boxEnd.Text };
             paramList.Add(param);
         }
 

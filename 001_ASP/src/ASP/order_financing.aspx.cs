@@ -48,7 +48,7 @@ namespace ASP {
             if (boxStart.Text != "")
             {
                 sql1 += " and order_07>=@starDate";
-                object[] param = new object[] { "starDate", DbType.Date, 0, "#" + boxStart.Text + "#" };
+                object[] param = new object[] { "starDate", DbType.Date, 0, boxStart.Text };
                 dbParamList.Add(param);
             }
 
@@ -56,7 +56,7 @@ namespace ASP {
             if (boxEnd.Text != "")
             {
                 sql1 += " and order_07<=@endDate";
-                object[] param = new object[] { "endDate", DbType.Date, 0, "#" + boxEnd.Text + "#" };
+                object[] param = new object[] { "endDate", DbType.Date, 0, boxEnd.Text };
                 dbParamList.Add(param);
             }
 
