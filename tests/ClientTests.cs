@@ -145,6 +145,8 @@ public class ClientTests
         Assert.Contains("/js/PieChart.js", b.Html);
         Assert.Contains("朝阳区:2", b.Html);
         Assert.Contains("海淀区:1", b.Html);
+        string LabelAt(int n) => Regex.Match(b.Html, "id='txt" + n + "'[^>]*?left:([^;]*);top:([^;]*);").Value;
+        Assert.NotEqual(LabelAt(1).Replace("txt1", ""), LabelAt(2).Replace("txt2", ""));
         b.Post("bt_stat", ("dateStart", "2001-03-01"), ("dateEnd", "2001-03-31"), ("radio_style", "种类"), ("radio_pole", "柱状"));
         Assert.Contains("/js/ColumnChart.js", b.Html);
         Assert.Matches("title='[^']*K" + u + "[^']*2&nbsp;", b.Html);

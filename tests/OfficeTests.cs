@@ -78,6 +78,10 @@ public class OfficeTests
         Assert.Contains("制度", b.Html);
         Assert.Contains(title + "x", b.Get("/manager/desktop/message.aspx?go=" + title));
         Assert.DoesNotContain(title, b.Get("/manager/desktop/message.aspx?go=nothing" + Tag()));
+        b.Get("/manager/desktop/message_add.aspx?keyid=" + id);
+        b.Post("bt_save", ("drop_type", "O'Neil's notes"));
+        b.Get("/manager/desktop/message_add.aspx?keyid=" + id);
+        Assert.Matches(@"getElementById\('drop_type'\)\.value='([^'\\]|\\.)*'</script>", b.Html);
     }
 
     private string AddFile(Browser b, string name, string type)
@@ -211,6 +215,11 @@ public class OfficeTests
         Assert.Contains("删除成功", b.Html);
         Assert.DoesNotContain(late, b.Html);
         Assert.Contains(early, b.Html);
+        string others = "F" + Tag();
+        site.Exec($"insert into tbplan (plan_02,plan_04,plan_05,plan_07,branch_01,user_01) values ('{others}','other','x','2025-08-01','02',9999)");
+        string otherId = Id("plan", "plan_02", others);
+        b.Get("/manager/CRM/plan.aspx?delid=" + otherId + ",");
+        Assert.Equal("1", site.Scalar("select count(*) from tbplan where plan_01=" + otherId));
     }
 
     [Fact]

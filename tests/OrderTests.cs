@@ -74,6 +74,10 @@ public class OrderTests
         b.Get($"/manager/tree/merchant_sort.aspx?classid={child}&type=del");
         b.Get($"/manager/tree/merchant_sort.aspx?classid={id}&type=del");
         Assert.Equal("0", site.Scalar($"select count(*) from tbmerchant_sort where merchant_sort_01 like '{id}%'"));
+        string top = AddCategory(b, "类顶T1", "", "");
+        Assert.Equal(2, top.Length);
+        Assert.Contains($"merchant_sort.aspx?classid={top}&amp;type=edit", b.Html);
+        b.Get($"/manager/tree/merchant_sort.aspx?classid={top}&type=del");
     }
 
     [Fact]

@@ -99,6 +99,10 @@ public class SettingsTests
         if (page == "branch") Assert.Equal(",2,", site.Scalar($"select branch_05 from tbbranch where branch_01='{id}'"));
         b.Get($"/manager/tree/{page}.aspx?type=del&classid={id}");
         Assert.Equal(0, Count($"select count(*) from {table} where {f}_01='{id}'"));
+        b.Post("bt_add", ("drop", ""), ("txt_name", name + "顶"));
+        string top = site.Scalar($"select {f}_01 from {table} where {f}_02='{name}顶' and {f}_03='root'");
+        Assert.Contains($"{page}.aspx?type=edit&amp;classid={top}'", b.Html);
+        b.Get($"/manager/tree/{page}.aspx?type=del&classid={top}");
     }
 
     [Fact]

@@ -98,7 +98,7 @@ namespace ReportControl.Demo
 				adjs[i] = -11796480*c.Percent+5898240;
 
 				//图片标签显示坐标
-				double arcAngle = Math.PI*2*(180-(rotates[0]-180))/360;
+				double arcAngle = Math.PI*2*(180-(rotates[i]-180))/360;
 				double radius = Height.Value/2, centerX = radius, centerY = radius;
 				double labelLeft = _left+Height.Value/8-30 + centerX + centerX*Math.Sin(arcAngle)*0.7;
 				double labelTop = _top+Height.Value/14-39 + centerY + centerY*Math.Cos(arcAngle)*0.7*0.5;

@@ -50,7 +50,7 @@ public partial class manager_desktop_message_add : manager
                     upfile = upfile.Substring(upfile.LastIndexOf("/") + 1);
                 }
                 l_file.Text = "<a href='" + dr["message_10"] + "' target='_blank' title='下载'>" + upfile + "<img src='/images/ico_software.gif' hspace='3' align='absmiddle'></a>";
-                l_option.Text += "<script>document.getElementById('drop_type').value='" + dr["message_03"].ToString() + "'</script>";
+                l_option.Text += "<script>document.getElementById('drop_type').value='" + HttpUtility.JavaScriptStringEncode(dr["message_03"].ToString()) + "'</script>";
             }
         }
     }

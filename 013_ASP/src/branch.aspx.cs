@@ -175,8 +175,8 @@ public partial class manager_tree_branch : manager
             new object[]{"field05",DbType.String,0,getCheckValue()}
         };
         int i = DataClass.ExecuteNonQuery(sql, drsParams);//成功添加
-        // The success and failure messages and the rebind all happen inside this branch, so a
-        // top-level add shows neither a message nor a refreshed list.
+        // The success and failure messages happen inside this branch, so a top-level add shows
+        // no message; it only rebinds the list below.
         if (i > 0 && topID != "root")
         {
             sql = "update " + TableName + " set " + field + "_04=0 where " + field + "_01 =@field03";
@@ -192,6 +192,10 @@ public partial class manager_tree_branch : manager
             {
                 staticClass.messJS(this, "messboxshow('','添加部门失败！',null)");
             }
+        }
+        else if (i > 0)
+        {
+            bindData();
         }
     }
     /// <summary>

@@ -138,8 +138,8 @@ public partial class manager_tree_city : manager
                     new object[]{"field03",DbType.String,0,topID}
                 };
                 DataClass.ExecuteNonQuery(sql, drsParams);
-                bindData();
             }
+            bindData();
 
         }
     }

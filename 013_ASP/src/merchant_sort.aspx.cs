@@ -178,8 +178,8 @@ public partial class manager_tree_merchant_sort : manager, ICallbackEventHandler
                     sql = "update " + TableName + " set " + field + "_04=0 where " + field + "_01 =@field03";
                     sss = new object[][] { new object[] { "field03", System.Data.DbType.String, 0, s } };
                     DataClass.ExecuteNonQuery(sql, sss);
-                    bindData();
                 }
+                bindData();
             }
 
         }

@@ -18,14 +18,16 @@ public partial class manager_CRM_plan : cbClass.manager
         string delid = Request["delid"];//传递过来删除ID            
         if (delid != null)
         {
-            strsql = "delete from tbplan where plan_01=@delid";
+            strsql = "delete from tbplan where plan_01=@delid and (user_01=@userID or branch_01 like @userBranch)";//只删本人或下属计划
             string[] strdelid = delid.Trim(',').Split(',');//去掉逗号以逗号否符串截取数组
             int num = 0;//记录删除总数
             for (int i = 0; i < strdelid.Length; i++)
             {
                 object[][] arrdel = 
                 {
-                    new object[]{"delid",DbType.String,0,strdelid[i]}
+                    new object[]{"delid",DbType.String,0,strdelid[i]},
+                    new object[]{"userID",DbType.String,0,cookies.userID},
+                    new object[]{"userBranch",DbType.String,0,cookies.userBranch + "%"}
                 };
                 if (DataClass.ExecuteNonQuery(strsql, arrdel) > 0)
                 {
