@@ -175,8 +175,9 @@ namespace ReportControl.Demo
 			//计算各分量比值
 			for(int i=0;i<_charts.Length;i++)
 			{
-				// Example: values 30 and 10 give a total of 40 and Percent 0.75 and 0.25.
-				_charts[i].Percent = (1.0*_charts[i].Value/_totalValue);
+				// Example: values 30 and 10 give a total of 40 and Percent 0.75 and 0.25; a total of 0
+				// gives 0.
+				_charts[i].Percent = _totalValue == 0 ? 0 : (1.0*_charts[i].Value/_totalValue);
 			}
 			//注册样式和脚本
 			Page.RegisterStartupScript("Style", string.Format("<link href='{0}' rel='stylesheet' type='text/css'>", ResolveUrl(_styleFileUrl)));

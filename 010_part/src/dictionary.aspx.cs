@@ -53,7 +53,7 @@ public partial class manager_setting_dictionary : manager
             string txtOrder = Request["txtOrder" + i];
             if (!staticClass.IsNumber(txtOrder))
             {
-                break;
+                continue;
             }
             if (good_id != null && txtOrder != null)
             {

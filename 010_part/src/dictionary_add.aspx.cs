@@ -89,8 +89,8 @@ public partial class manager_setting_dictionary_add : manager
                 object[][] root_para ={
           new object[]{"field03",DbType.String,0,c}};
                 DataClass.ExecuteNonQuery(sql, root_para);
-                bindData();
             }
+            bindData();
         }
         else
         {

@@ -26,7 +26,8 @@ public partial class manager_desktop_mess_ok : manager
             else
             {
                 title = "发布通知";
-                object rv = DataClass.ExecuteScalar("select top 1 message_01 from tbmessage order by message_01 desc");
+                object rv = DataClass.ExecuteScalar("select top 1 message_01 from tbmessage where user_01=@user_01 order by message_01 desc",
+                    new object[][] { new object[] { "user_01", System.Data.DbType.Int32, 4, cookies.userID } });
                 if (rv != null)
                 {
                     keyid = rv.ToString();

@@ -64,7 +64,7 @@ public partial class Update : System.Web.UI.Page
                         ds.Tables["edition"].Rows[0][0] = s.getEdition();
                         ds.WriteXml(ufile);
                     }
-                    catch { }
+                    catch (Exception ex) { err = err + ex.Message + "<br>"; }
                 }
             }
             else
@@ -74,7 +74,7 @@ public partial class Update : System.Web.UI.Page
             //更新完成
             DateTime endTime = DateTime.Now;
             err = err.Replace("\r", "").Replace("\n", "");
-            string timeInfo = "<script>SetTimeInfo('用时" + GetTimeSpan(startTime, endTime) + "<br>" + err + "');</script>";
+            string timeInfo = "<script>SetTimeInfo('" + System.Web.HttpUtility.JavaScriptStringEncode("用时" + GetTimeSpan(startTime, endTime) + "<br>" + err) + "');</script>";
             Response.Write(timeInfo);
             Response.Flush();
             Thread.Sleep(1000);
@@ -153,7 +153,7 @@ public partial class Update : System.Web.UI.Page
                     intSize -= intRead;
                     msgBar("正在下载：" + fileName);
                 }
-                FileStream fsOut = new FileStream(fileFolder + fileName, FileMode.OpenOrCreate);
+                FileStream fsOut = new FileStream(fileFolder + fileName, FileMode.Create);
                 fsOut.Write(btContent, 0, btContent.Length);
                 fsOut.Flush();
                 sIn.Close();
@@ -163,7 +163,7 @@ public partial class Update : System.Web.UI.Page
                 return 1;
             }
         }
-        catch (WebException e)
+        catch (Exception e)
         {
             err = err + e.Message + "\n";
             return -1;
@@ -233,11 +233,12 @@ public partial class Update : System.Web.UI.Page
                 Directory.CreateDirectory(extractLocation + directoryName);
                 if (fileName != "")
                 {
+                    FileStream streamWriter = null;
                     try
                     {
                         if ((File.Exists(extractLocation + directoryName + fileName) && overWrite != false) || (!File.Exists(extractLocation + directoryName + fileName)))
                         {
-                            FileStream streamWriter = File.Create(extractLocation + directoryName + fileName);
+                            streamWriter = File.Create(extractLocation + directoryName + fileName);
                             int size = 2048;
                             byte[] data = new byte[2048];
                             while (true)
@@ -257,6 +258,7 @@ public partial class Update : System.Web.UI.Page
                     }
                     catch (ZipException)
                     {
+                        if (streamWriter != null) streamWriter.Close();
                         err = err + "出错文件：" + fileName + " <br>";
                     }
                 }
@@ -307,14 +309,14 @@ public partial class Update : System.Web.UI.Page
     //下载进度
     protected void msgBar(string info)
     {
-        string scriptStart = "<script>SetPorgressBar('" + info + " <font color=red>" + loadSize + "</font>/" + fileSize + "','" + loadSize + "','" + fileSize + "');</script>";
+        string scriptStart = "<script>SetPorgressBar('" + System.Web.HttpUtility.JavaScriptStringEncode(info) + " <font color=red>" + loadSize + "</font>/" + fileSize + "','" + loadSize + "','" + fileSize + "');</script>";
         Response.Write(scriptStart);
         Response.Flush();
     }
 
     protected void msgInfo(string info, int tick)
     {
-        string scriptStart = "<script>BeginTrans('" + info + "');</script>";
+        string scriptStart = "<script>BeginTrans('" + System.Web.HttpUtility.JavaScriptStringEncode(info) + "');</script>";
         Response.Write(scriptStart);
         Response.Flush();
         Thread.Sleep(tick);

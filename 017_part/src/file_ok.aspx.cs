@@ -26,7 +26,8 @@ public partial class manager_desktop_file_ok : cbClass.manager
             {
                 title = "添加文档";
                 //刚添加的文档跳转
-                object obj = DataClass.ExecuteScalar("select top 1 file_01 from tbfile order by file_01 desc");
+                object obj = DataClass.ExecuteScalar("select top 1 file_01 from tbfile where file_05=@file_05 order by file_01 desc",
+                    new object[][] { new object[] { "file_05", System.Data.DbType.String, 0, Server.UrlDecode(cookies.userNetName) } });
                 if (obj != null)
                 {
                     keyid = obj.ToString();

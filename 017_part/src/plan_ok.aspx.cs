@@ -26,7 +26,8 @@ public partial class manager_CRM_plan_ok : cbClass.manager
             {
                 title = "添加计划";
                 //刚添加的文档跳转
-                object obj = DataClass.ExecuteScalar("select top 1 plan_01 from tbplan order by plan_01 desc");
+                object obj = DataClass.ExecuteScalar("select top 1 plan_01 from tbplan where user_01=@user_01 order by plan_01 desc",
+                    new object[][] { new object[] { "user_01", System.Data.DbType.Int32, 4, cookies.userID } });
                 if (obj != null)
                 {
                     keyid = obj.ToString();
