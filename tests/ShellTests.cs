@@ -79,8 +79,8 @@ public class ShellTests
         site.Exec("insert into tbmessage(message_02,message_07,message_08) values('通知" + u + "','否','," + uid + ",')");
         site.Exec("insert into tbplan(plan_02,plan_04,branch_01,user_01) values('我的计划" + u + "','admin','01'," + uid + ")");
         site.Exec("insert into tbplan(plan_02,plan_04,branch_01,user_01) values('部门计划" + u + "','同事','01001',9999)");
-        site.Exec("insert into tbclient(client_101,client_02,client_104) values('新客户" + u + "','人','正式客户')");
-        site.Exec("insert into tbclient(client_101,client_02,client_104) values('潜在" + u + "','人','潜在客户')");
+        site.Exec("insert into tbclient(client_101,client_02,client_104,client_13) values('新客户" + u + "','人','正式客户','2099-01-01')");
+        site.Exec("insert into tbclient(client_101,client_02,client_104,client_13) values('潜在" + u + "','人','潜在客户','2099-01-01')");
         site.Exec("insert into tbclient_linklog(client_linklog_02,client_linklog_03,client_linklog_06,client_linklog_11,client_linklog_12,client_01) values('公司','人','联系" + u + "','" + net + "','是',1)");
         site.Exec("insert into tbclient_call(client_call_02,client_call_03,client_call_05,client_call_06,client_01) values('回访" + u + "','人','" + net + "','未处理',1)");
         var b = site.SignIn();

@@ -22,7 +22,8 @@ public class manager_CRM_know_ok : cbClass.manager
             else
             {
                 title = "添加知识";
-                 object o = cbClass.DataClass.ExecuteScalar("select top 1 know_01 from tbknow order by know_01 desc");
+                 object o = cbClass.DataClass.ExecuteScalar("select top 1 know_01 from tbknow where know_04=@know_04 order by know_01 desc",
+                     new object[][] { new object[] { "know_04", System.Data.DbType.String, 0, Server.UrlDecode(cbClass.cookies.userNetName) } });
                  if (o != null)
                  {
                      keyid = o.ToString();
