@@ -122,7 +122,7 @@ namespace AccessStub
 
         internal static bool TryDate(string text, out DateTime d)
         {
-            return DateTime.TryParseExact(text.Trim().Trim('#').Trim(), dateForms, CultureInfo.InvariantCulture, DateTimeStyles.None, out d);
+            return DateTime.TryParseExact(text.Trim(), dateForms, CultureInfo.InvariantCulture, DateTimeStyles.None, out d);
         }
 
         internal static string DateText(DateTime d)
