@@ -34,7 +34,7 @@ public class ShellTests
     public void SignOutThroughTopBarCallbackEndsTheSession()
     {
         string company = "退出" + U();
-        site.Exec("insert into tbclient(client_101,client_02,client_104) values('" + company + "','人','正式客户')");
+        site.Exec("insert into tbclient(client_101,client_02,client_104,client_13) values('" + company + "','人','正式客户','2099-01-02')");
         var b = site.SignIn();
         Assert.Contains(company, b.Get("/index.aspx"));
         Assert.Contains(">admin<", b.Get("/mTop.aspx"));
