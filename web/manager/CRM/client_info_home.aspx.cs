@@ -26,11 +26,11 @@ public partial class manager_CRM_client_info_home : cbClass.manager
             }
         }
         string selCmd = "select client_linkman_01 as 编号,client_linkman_03  as 联系人,client_linkman_04  as 性别,client_linkman_08  as 职位,client_linkman_09  as 联系电话,client_linkman_10  as 联系手机,client_linkman_12  as 联系QQ,client_linkman_11  as 电子邮件 from tbclient_linkman where client_01=@client01";
-        object[][] dbParams1 = new object[][] { new object[] { "client01",DbType.String,0, keyid }};
+        object[][] selParams = new object[][] { new object[] { "client01",DbType.String,0, keyid }};
 
         selCmd += " order by client_linkman_01 desc";
 
-        rp.DataSource = PageGo1.getData(selCmd, dbParams1);
+        rp.DataSource = PageGo1.getData(selCmd, selParams);
         rp.DataBind();
     }
 }

@@ -15,12 +15,12 @@ public partial class manager_CRM_client_linkLog : cbClass.manager
         {
             sqlstr = "delete from tbclient_linklog where client_linklog_01=@client_linklog_01";
 
-            string[] a = delid.Trim(',').Split(',');
+            string[] ids = delid.Trim(',').Split(',');
             int deln = 0;
-            for (int j = 0; j < a.Length; j++)
+            for (int j = 0; j < ids.Length; j++)
             {
                 pars = new object[][]{
-                    new object[] { "delid", DbType.String,0,a[j]}	
+                    new object[] { "delid", DbType.String,0,ids[j]}	
                 };
                 if (DataClass.ExecuteNonQuery(sqlstr, pars) > 0) { deln++; }
             }
