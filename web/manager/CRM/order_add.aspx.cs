@@ -120,19 +120,19 @@ public partial class manager_CRM_order_add : cbClass.manager,System.Web.UI.ICall
         if (order_02.Text.Trim() == "")
         {
             sql = "select top 1 order_02 from tborder where order_18>=Date()  order by order_02 desc";
-            object getName = DataClass.ExecuteScalar(sql);
-            if (getName == null) order_02.Text = DateTime.Now.ToString("yyyyMMdd") + "0001";
-            else if (getName.ToString().Trim() == "") order_02.Text = DateTime.Now.ToString("yyyyMMdd") + "0001";
+            object lastNo = DataClass.ExecuteScalar(sql);
+            if (lastNo == null) order_02.Text = DateTime.Now.ToString("yyyyMMdd") + "0001";
+            else if (lastNo.ToString().Trim() == "") order_02.Text = DateTime.Now.ToString("yyyyMMdd") + "0001";
             else
             {
-                string MaxNo = getName.ToString();
+                string MaxNo = lastNo.ToString();
                 if (MaxNo.Length > 4)
                 {
-                    string newNo = "0000";
-                    int newIQ = 0;
-                    int.TryParse(MaxNo.Substring(MaxNo.Length - 4), out newIQ);
-                    newIQ = newIQ + 1;
-                    MaxNo = newNo + newIQ.ToString();
+                    string zeros = "0000";
+                    int serial = 0;
+                    int.TryParse(MaxNo.Substring(MaxNo.Length - 4), out serial);
+                    serial = serial + 1;
+                    MaxNo = zeros + serial.ToString();
                     MaxNo = MaxNo.Substring(MaxNo.Length - 4);
                     order_02.Text = DateTime.Now.ToString("yyyyMMdd") + MaxNo;
                 }
@@ -213,7 +213,7 @@ public partial class manager_CRM_order_add : cbClass.manager,System.Web.UI.ICall
                     }
                     string txtUnit = "";
                     string txtType = "";
-                    int id1 = 0;
+                    int merchantId = 0;
                     if (txtName != "")
                     {
                         string sql1 = "select merchant_01,merchant_sort_02,type_02 from (tbmerchant a left join tbmerchant_sort b on a.merchant_sort_01=b.merchant_sort_01) left join tbtype c on a.type_01=c.type_01 where merchant_02=@merchant_02";
@@ -225,7 +225,7 @@ public partial class manager_CRM_order_add : cbClass.manager,System.Web.UI.ICall
                         {
                             txtUnit = dt1.Rows[0]["merchant_sort_02"].ToString();
                             txtType = dt1.Rows[0]["type_02"].ToString();
-                            int.TryParse(dt1.Rows[0]["merchant_01"].ToString(),out id1);
+                            int.TryParse(dt1.Rows[0]["merchant_01"].ToString(),out merchantId);
                         }
                     }
                     param = new object[][]{
@@ -236,7 +236,7 @@ public partial class manager_CRM_order_add : cbClass.manager,System.Web.UI.ICall
                     new object[]{"field07"    ,DbType.String,0,txtUnit},
                     new object[]{"field08"    ,DbType.String,0,txtType},
                     new object[]{"order_01"    ,DbType.String,0,id},
-                    new object[]{"merchant_01"    ,DbType.String,0,id1},
+                    new object[]{"merchant_01"    ,DbType.String,0,merchantId},
                 new object[]{"field01"    ,DbType.String,0,txtID }};
                     DataClass.ExecuteNonQuery(sql, param);
                 }
@@ -285,10 +285,10 @@ public partial class manager_CRM_order_add : cbClass.manager,System.Web.UI.ICall
             {
                 //获取ID
                 sql = "select order_list_01 from tborder_list order by order_list_01 desc";
-                object ordName = DataClass.ExecuteScalar(sql);
-                if (ordName!=null)
+                object newListId = DataClass.ExecuteScalar(sql);
+                if (newListId!=null)
                 {
-                    Result += "|" + ordName;
+                    Result += "|" + newListId;
                 }
             }
         }
