@@ -102,11 +102,11 @@ public partial class manager_CRM_merchant_add : cbClass.manager, System.Web.UI.I
                 check = "不可销售";
             }
             //check number
-            decimal d = 0;
+            decimal salePrice = 0;
             // A failed parse leaves 0, e.g. "12.5" gives 12.5 and "abc" gives 0.
-            decimal.TryParse(merchant_10.Text, out d);
-            decimal d1 = 0;
-            decimal.TryParse(merchant_11.Text, out d1);
+            decimal.TryParse(merchant_10.Text, out salePrice);
+            decimal costPrice = 0;
+            decimal.TryParse(merchant_11.Text, out costPrice);
             //去除空格
             merchant_04.Text = merchant_04.Text.Trim(" 　╋├".ToCharArray());
             object[][] p = new object[][] { 
@@ -118,8 +118,8 @@ public partial class manager_CRM_merchant_add : cbClass.manager, System.Web.UI.I
                 new object[]{"merchant_07",DbType.String,0,merchant_07.Text},
                 new object[]{"merchant_08",DbType.String,0,Request["drop_unit"]},
                 new object[]{"merchant_09",DbType.String,0,merchant_09.Text},
-                new object[]{"merchant_10",DbType.String,0,d},
-                new object[]{"merchant_11",DbType.String,0,d1},
+                new object[]{"merchant_10",DbType.String,0,salePrice},
+                new object[]{"merchant_11",DbType.String,0,costPrice},
                 new object[]{"merchant_12",DbType.String,0,check},
                 new object[]{"merchant_13",DbType.String,0,pic},
                 new object[]{"merchant_14",DbType.String,0,merchant_14.Text},
@@ -160,15 +160,15 @@ public partial class manager_CRM_merchant_add : cbClass.manager, System.Web.UI.I
             string s = "select merchant_sort_05 from tbmerchant_sort where merchant_sort_01=@merchant_sort_01";
             object[][] p = new object[1][];
             p[0] = new object[] { "merchant_sort_01", DbType.String, 0, code };
-            object s1 = DataClass.ExecuteScalar(s, p);
-            if (s1 != null)
+            object obj = DataClass.ExecuteScalar(s, p);
+            if (obj != null)
             {
                 // merchant_sort_05 is a comma list of type ids, e.g. ",3,7," gives "3,7" and then
                 // @type_0,@type_1.
-                string s2 = s1.ToString().Trim(new char[] { ',' });
-                if (s2 != "")
+                string idList = obj.ToString().Trim(new char[] { ',' });
+                if (idList != "")
                 {
-                    string[] ids = s2.Split(',');
+                    string[] ids = idList.Split(',');
                     object[][] p2 = new object[ids.Length][];
                     string names = "";
                     for (int i = 0; i < ids.Length; i++)
