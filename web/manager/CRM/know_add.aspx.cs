@@ -77,13 +77,13 @@ public partial class manager_CRM_know_add : cbClass.manager
         {
             sqlString = "update tbknow set know_02=@know_02,know_04=@know_04,know_05=@know_05,know_06=@know_06,type_01=@type_01 where know_01=@know_01";
         }
-        int b = 0;
-        int.TryParse(know_06.Text, out b);
+        int times = 0;
+        int.TryParse(know_06.Text, out times);
         object[][] sqlPar ={ 
             new object[] { "know_02", DbType.String, 0, know_02.Text },
             new object[] { "know_04", DbType.String, 0, know_04.Text },
             new object[] { "know_05", DbType.String, 0, FCKeditor1.Value },
-            new object[] { "know_06", DbType.String, 0,b },
+            new object[] { "know_06", DbType.String, 0,times },
             new object[] { "type_01", DbType.String, 0, Request["drop_class"] },
             new object[] { "know_01", DbType.Int32, 4, keyid } };
         if(cbClass.DataClass.ExecuteNonQuery(sqlString, sqlPar)>0)
