@@ -62,22 +62,22 @@ namespace ASP {
 
             if (boxSort.Text != "")
             {
-                string stype_01 = boxSort.Text.Trim(' ', '　', '╋', '├');
+                string sort = boxSort.Text.Trim(' ', '　', '╋', '├');
 
-                if (stype_01 != "")
+                if (sort != "")
                 {
                     sql1 += " and order_list_07=@order_list_07";
-                    object[] param = new object[] { "order_list_07", DbType.String, 0, stype_01 };
+                    object[] param = new object[] { "order_list_07", DbType.String, 0, sort };
                     dbParamList.Add(param);
                 }
             }
             if (boxBrand.Text != "")
             {
-                string stype_01 = boxBrand.Text.Trim(' ', '　', '╋', '├');
-                if (stype_01 != "")
+                string brand = boxBrand.Text.Trim(' ', '　', '╋', '├');
+                if (brand != "")
                 {
                     sql1 += " and order_list_08=@order_list_08";
-                    object[] param = new object[] { "order_list_08", DbType.String, 0, stype_01 };
+                    object[] param = new object[] { "order_list_08", DbType.String, 0, brand };
                     dbParamList.Add(param);
                 }
             }
