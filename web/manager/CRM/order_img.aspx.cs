@@ -28,7 +28,6 @@ public partial class manager_CRM_order_img : cbClass.manager
         ArrayList arrylist = new ArrayList();
         for (int i = 0; i < dt.Rows.Count; i++)
         {
-            Random random = new Random(5);
             decimal d_value = 0;
             decimal.TryParse(dt.Rows[i][1].ToString(),out d_value);
             arrylist.Add(new Item(dt.Rows[i][0].ToString(), d_value));
