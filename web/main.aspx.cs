@@ -9,23 +9,23 @@ public partial class main : cbClass.manager
 
     private void bindMess()
     {
-        string committerPath = @"\servFile\messdata.xml";
+        string messFile = @"\servFile\messdata.xml";
         string path = AppDomain.CurrentDomain.BaseDirectory;
-        if (!System.IO.File.Exists(path + committerPath))
+        if (!System.IO.File.Exists(path + messFile))
         {
             downFile();
             return;
         }
-        DateTime LastWriteTime = System.IO.File.GetLastWriteTime(path + committerPath).Date;
+        DateTime LastWriteTime = System.IO.File.GetLastWriteTime(path + messFile).Date;
         if (LastWriteTime < DateTime.Now.Date)
             downFile();
-        if (System.IO.File.Exists(path + committerPath))
+        if (System.IO.File.Exists(path + messFile))
         {
             try
             {
                 System.Data.DataSet ds = new System.Data.DataSet();
 
-                ds.ReadXml(path + committerPath);
+                ds.ReadXml(path + messFile);
                 string title = "";
                 string info = "";
                 foreach (System.Data.DataTable dt in ds.Tables)
