@@ -68,24 +68,24 @@ public partial class control_pageGo : System.Web.UI.UserControl
         this.rawUrl = Request.RawUrl;
         if (this.rawUrl.IndexOf(this.PageName) > 0)
         {
-            string tsurl = "";
+            string pageParam = "";
             if (this.rawUrl.IndexOf("?" + this.PageName) != -1)
             {
-                tsurl = this.rawUrl.Substring(this.rawUrl.IndexOf("?" + this.PageName) + 1);
-                if (tsurl.IndexOf("&") != -1)
+                pageParam = this.rawUrl.Substring(this.rawUrl.IndexOf("?" + this.PageName) + 1);
+                if (pageParam.IndexOf("&") != -1)
                 {
-                    tsurl = tsurl.Substring(0, tsurl.IndexOf("&"));
+                    pageParam = pageParam.Substring(0, pageParam.IndexOf("&"));
                 }
             }
             else if (this.rawUrl.IndexOf("&" + this.PageName) != -1)
             {
-                tsurl = this.rawUrl.Substring(this.rawUrl.IndexOf("&" + this.PageName) + 1);
-                if (tsurl.IndexOf("&") != -1)
+                pageParam = this.rawUrl.Substring(this.rawUrl.IndexOf("&" + this.PageName) + 1);
+                if (pageParam.IndexOf("&") != -1)
                 {
-                    tsurl = tsurl.Substring(0, tsurl.IndexOf("&"));
+                    pageParam = pageParam.Substring(0, pageParam.IndexOf("&"));
                 }
             }
-            if (tsurl != "") this.rawUrl = this.rawUrl.Replace(tsurl, "");
+            if (pageParam != "") this.rawUrl = this.rawUrl.Replace(pageParam, "");
         }
         this.rawUrl = this.rawUrl.Replace("&&", "&").Replace("?&", "?").Trim("?&".ToCharArray());
         if (this.rawUrl.IndexOf("?") > 0)
@@ -132,11 +132,11 @@ public partial class control_pageGo : System.Web.UI.UserControl
         return DataClass.GetTable(staticClass.getSql(this.PageSize, this.pageNum, Sql));
     }
 
-    public DataTable getData(string Sql, object[][] team)
+    public DataTable getData(string Sql, object[][] parameters)
     {
         int.TryParse(Request[this.PageName], out this.pageNum);
-        this.countRecord = (int)DataClass.ExecuteScalar(staticClass.getCountSql(Sql), team);
-        return DataClass.GetTable(staticClass.getSql(this.PageSize, this.pageNum, Sql), team);
+        this.countRecord = (int)DataClass.ExecuteScalar(staticClass.getCountSql(Sql), parameters);
+        return DataClass.GetTable(staticClass.getSql(this.PageSize, this.pageNum, Sql), parameters);
     }
 
     public DataTable getData(string Sql, System.Collections.ArrayList array)
