@@ -75,30 +75,30 @@ public partial class control_dropTree : System.Web.UI.UserControl
     {
         #region
 
-        string ts = this.TableName;
-        if (ts.StartsWith("tb"))
+        string prefix = this.TableName;
+        if (prefix.StartsWith("tb"))
         {
-            ts = ts.Substring(2);
+            prefix = prefix.Substring(2);
         }
         StringBuilder html = new StringBuilder();
         if (this.Dt == null)
         {
-            string order = " order by " + ts + "_01";
+            string order = " order by " + prefix + "_01";
             if (this.TableName == "tbtype")
             {
-                order = " order by len(" + ts + "_01)," + ts + "_05," + ts + "_01";
+                order = " order by len(" + prefix + "_01)," + prefix + "_05," + prefix + "_01";
             }
             if (this.TreeClass == null) this.treeClass = Request["treeClass"];
             if (this.treeClass == null)
             {
-                this.Dt = DataClass.GetTable("select " + ts + "_01 as id," + ts + "_02 as 名称," + ts + "_03 as 上级 from " + this.TableName + order);
+                this.Dt = DataClass.GetTable("select " + prefix + "_01 as id," + prefix + "_02 as 名称," + prefix + "_03 as 上级 from " + this.TableName + order);
             }
             else
             {
                 object[][] dp ={ 
 					new object[]{ "treeClass",DbType.String,0,treeClass+"%"}
 					};
-                this.Dt = DataClass.GetTable("select " + ts + "_01 as id," + ts + "_02 as 名称," + ts + "_03 as 上级 from " + this.TableName + " where " + ts + "_01 like @treeClass" + order, dp);
+                this.Dt = DataClass.GetTable("select " + prefix + "_01 as id," + prefix + "_02 as 名称," + prefix + "_03 as 上级 from " + this.TableName + " where " + prefix + "_01 like @treeClass" + order, dp);
             }
         }
 
