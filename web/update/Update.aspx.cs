@@ -45,8 +45,8 @@ public partial class Update : System.Web.UI.Page
         validate();
         if (fileName != "")
         {
-            int tempRe = DownOneFile(fileName);
-            if (tempRe > 0)
+            int result = DownOneFile(fileName);
+            if (result > 0)
             {
                 //重命名
                 delDll(0);
@@ -84,13 +84,13 @@ public partial class Update : System.Web.UI.Page
         
     }
 
-    private void delDll(int re)
+    private void delDll(int mode)
     {
         string path = AppDomain.CurrentDomain.BaseDirectory + "\\bin";
         DirectoryInfo di = new DirectoryInfo(path);
         foreach (FileInfo f in di.GetFiles())
         {
-            if (re == 0)
+            if (mode == 0)
             {
                 if (f.Name.StartsWith("App_Web"))
                 {
@@ -102,7 +102,7 @@ public partial class Update : System.Web.UI.Page
                     }
                 }
             }
-            else if (re == 1)
+            else if (mode == 1)
             {
                 if (f.Name.EndsWith(".cbdll"))
                 {
@@ -111,7 +111,7 @@ public partial class Update : System.Web.UI.Page
                     File.Move(ostr, ostr.Replace(".cbdll", ""));
                 }
             }
-            else if (re == 2)
+            else if (mode == 2)
             {
                 if (f.Name.EndsWith(".cbdll"))
                 {
