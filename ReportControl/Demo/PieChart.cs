@@ -83,10 +83,10 @@ namespace ReportControl.Demo
 			for(int i=0;i<_charts.Length;i++)
 			{
 				ChartBlock c = _charts[i];
-				double temp = 360*c.Percent/2;
+				double halfSweep = 360*c.Percent/2;
 				// Rotation is the slice's mid-angle: a first slice of 25% sweeps 90 and gets
 				// 180+45 = 225.
-				rotates[i] = angle + temp;
+				rotates[i] = angle + halfSweep;
 
 				// angle stays below 360 and a half sweep is at most 180, so one subtraction keeps
 				// this in 0..359.
@@ -130,7 +130,7 @@ namespace ReportControl.Demo
 
 				// Advance by the full sweep and wrap; z-index rises while the next start is past
 				// 180 and falls otherwise.
-				angle = angle+temp*2;
+				angle = angle+halfSweep*2;
 				if(angle >= 360)
 					angle = angle-360;
 				if(angle > 180)
