@@ -32,9 +32,9 @@ public partial class manager_note_note : manager
 
     private void RequestGet()
     {
-        string url = "";//url地址
-        string follow = "";//通道
-        string profession = "";//名称
+        string incCode = "";//企业代码
+        string channel = "";//通道
+        string userName = "";//名称
         string key = "";//密钥
 
         //接口：interface_05(二号通道) interface_01=(001 004)
@@ -44,15 +44,15 @@ public partial class manager_note_note : manager
         {
             if (dt.Rows[0]["interface_05"].ToString().Trim() == "一号通道")
             {
-                profession = dt.Rows[0]["interface_02"].ToString();
+                userName = dt.Rows[0]["interface_02"].ToString();
                 key = encrypt.Decrypt(dt.Rows[0]["interface_03"].ToString());
             }
             else if (dt.Rows.Count > 1)
             {
-                url = dt.Rows[1]["interface_06"].ToString();
-                profession = dt.Rows[1]["interface_02"].ToString();
+                incCode = dt.Rows[1]["interface_06"].ToString();
+                userName = dt.Rows[1]["interface_02"].ToString();
                 key = encrypt.Decrypt(dt.Rows[1]["interface_03"].ToString());
-                follow = dt.Rows[1]["interface_05"].ToString();
+                channel = dt.Rows[1]["interface_05"].ToString();
             }
         }
 
@@ -75,12 +75,12 @@ public partial class manager_note_note : manager
             staticClass.messJS(this, "messboxshow('','短信内容不能为空!',false);");
             return;
         }
-        if (profession == "" || key == "")
+        if (userName == "" || key == "")
         {
             staticClass.messJS(this, "messboxshow('','短信的用户或密码为空!',false);");
             return;
         }
-        if (follow == "二号通道")
+        if (channel == "二号通道")
         {
             //1. 根据不同的接口地址Url参数，确认实际提交数据格式
             int cnt = mobile.Split(',').Length;
@@ -88,7 +88,7 @@ public partial class manager_note_note : manager
             int n = 1;//发送条数，一次1200
             int s = 0;//成功总条数
             msg = HttpUtility.UrlEncode(msg, Encoding.GetEncoding("gb2312"));
-            profession = HttpUtility.UrlEncode(profession, Encoding.GetEncoding("gb2312"));
+            userName = HttpUtility.UrlEncode(userName, Encoding.GetEncoding("gb2312"));
             key = HttpUtility.UrlEncode(key, Encoding.GetEncoding("gb2312"));
             for (int i = 0; i < n; i++)
             {
@@ -104,7 +104,7 @@ public partial class manager_note_note : manager
                 {
                     mob = mobile.Trim(',');
                 }
-                string postDataStr = "ecode=" + url + "&username=" + profession + "&password=" + key + "&mobile=" + mob + "&content=" + msg + "";
+                string postDataStr = "ecode=" + incCode + "&username=" + userName + "&password=" + key + "&mobile=" + mob + "&content=" + msg + "";
                 
                 byte[] bytes = Encoding.ASCII.GetBytes(postDataStr);
                 HttpWebRequest request = WebRequest.Create("http://sms3.020sms.com/msgsend.asp?" + postDataStr) as HttpWebRequest;
@@ -177,8 +177,7 @@ public partial class manager_note_note : manager
             if (s > 0)
             {
                 s = (s * 100) > cnt ? cnt : (s * 100);
-                string reg = "note_ok.aspx?text=共发送" + cnt + "条,成功发送" + s + "条";
-                Response.Redirect(reg);
+                Response.Redirect("note_ok.aspx?text=共发送" + cnt + "条,成功发送" + s + "条");
             }
             else
             {
@@ -189,7 +188,7 @@ public partial class manager_note_note : manager
         {
             //1. 根据不同的接口地址Url参数，确认实际提交数据格式
             int cnt=mobile.Split(',').Length;
-            profession = HttpUtility.UrlEncode(profession, Encoding.GetEncoding("gb2312"));
+            userName = HttpUtility.UrlEncode(userName, Encoding.GetEncoding("gb2312"));
             key = HttpUtility.UrlEncode(key, Encoding.GetEncoding("gb2312"));
             msg = HttpUtility.UrlEncode(msg, Encoding.GetEncoding("gb2312"));
             //发送条数计算
@@ -210,7 +209,7 @@ public partial class manager_note_note : manager
                     mob = mobile.Trim(',');
                 }
                 //1. 根据不同的接口地址Url参数，确认实际提交数据格式
-                string url1 = "http://www.china-sms.com/send/gsend.asp?name=" + profession + "&pwd=" + key + "&dst=" + mob + "&msg=" + msg + "";
+                string url1 = "http://www.china-sms.com/send/gsend.asp?name=" + userName + "&pwd=" + key + "&dst=" + mob + "&msg=" + msg + "";
                 HttpWebRequest request = WebRequest.Create(url1) as HttpWebRequest;
                 request.Method = "GET";
                 request.KeepAlive = false;
@@ -238,8 +237,7 @@ public partial class manager_note_note : manager
             if (s > 0)
             {
                 s = (s * 10) > cnt ? cnt : (s * 10);
-                string reg = "note_ok.aspx?text=共发送" + cnt + "条,成功发送" + s + "条";
-                Response.Redirect(reg);
+                Response.Redirect("note_ok.aspx?text=共发送" + cnt + "条,成功发送" + s + "条");
             }
             else
             {

@@ -14,28 +14,28 @@ public partial class manager_note_note_money : manager
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        string url = "";//url地址
-        string profession = "";//名称
-        string follow = "";//密码
+        string incCode = "";//企业代码
+        string userName = "";//名称
+        string channel = "";//通道
         string key = "";//密钥
         string sql = "select * from tbinterface where interface_01 in ('001','004') order by interface_01";
         DataTable dt = DataClass.GetTable(sql);
         if (dt.Rows.Count > 0)
         {
-            follow = dt.Rows[0]["interface_05"].ToString();
-            DataRow row = follow == "二号通道" && dt.Rows.Count > 1 ? dt.Rows[1] : dt.Rows[0];
-            url = row["interface_06"].ToString();
-            profession = row["interface_02"].ToString();
+            channel = dt.Rows[0]["interface_05"].ToString();
+            DataRow row = channel == "二号通道" && dt.Rows.Count > 1 ? dt.Rows[1] : dt.Rows[0];
+            incCode = row["interface_06"].ToString();
+            userName = row["interface_02"].ToString();
             key = encrypt.Decrypt(row["interface_03"].ToString());
         }
-        if (follow == "二号通道")
+        if (channel == "二号通道")
         {
             //3，获取余额 / sms3.020sms.com / 二号通道
             //1. 根据不同的接口地址Url参数，确认实际提交数据格式
-            profession = HttpUtility.UrlEncode(profession, Encoding.GetEncoding("gb2312"));
+            userName = HttpUtility.UrlEncode(userName, Encoding.GetEncoding("gb2312"));
             key = HttpUtility.UrlEncode(key, Encoding.GetEncoding("gb2312"));
             
-            string postDataStr = "ecode=" + url + "&username=" + profession + "&password=" + key;
+            string postDataStr = "ecode=" + incCode + "&username=" + userName + "&password=" + key;
             byte[] bytes = System.Text.Encoding.ASCII.GetBytes(postDataStr);
             HttpWebRequest request = WebRequest.Create("http://sms3.020sms.com/Account.asp?" + postDataStr) as HttpWebRequest;
             request.Method = "POST";
@@ -56,9 +56,9 @@ public partial class manager_note_note_money : manager
         else
         {
             //1. 根据不同的接口地址Url参数，确认实际提交数据格式
-            profession = HttpUtility.UrlEncode(profession, Encoding.GetEncoding("gb2312"));
+            userName = HttpUtility.UrlEncode(userName, Encoding.GetEncoding("gb2312"));
             key = HttpUtility.UrlEncode(key, Encoding.GetEncoding("gb2312"));
-            string url1 = "http://www.china-sms.com/send/getfee.asp?name=" + profession + "&pwd=" + key;
+            string url1 = "http://www.china-sms.com/send/getfee.asp?name=" + userName + "&pwd=" + key;
             HttpWebRequest request = WebRequest.Create(url1) as HttpWebRequest;
             request.Method = "GET";
             request.KeepAlive = false;
