@@ -49,17 +49,17 @@ public partial class manager_setting_dictionary : manager
         string sql = "";
         for (int i = 0; i < PageGo1.PageSize; i++)
         {
-            string good_id = Request["txtNum" + i];
+            string typeId = Request["txtNum" + i];
             string txtOrder = Request["txtOrder" + i];
             if (!staticClass.IsNumber(txtOrder))
             {
                 continue;
             }
-            if (good_id != null && txtOrder != null)
+            if (typeId != null && txtOrder != null)
             {
                 sql = "update tbtype set type_05=@number where type_01=@otherID";
                 object[][] para ={new object[]{"number",DbType.String,0,txtOrder},
-        new object[]{"otherID",DbType.String,0,good_id}};
+        new object[]{"otherID",DbType.String,0,typeId}};
                 DataClass.ExecuteNonQuery(sql, para);
             }
         }

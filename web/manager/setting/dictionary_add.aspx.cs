@@ -63,14 +63,14 @@ public partial class manager_setting_dictionary_add : manager
     protected void bt_edit_Click(object sender, EventArgs e)
     {
         string sql = "";
-        string c = Request["drop_class"];
-        if (c == "")
+        string parentId = Request["drop_class"];
+        if (parentId == "")
         {
-            c = "root";
+            parentId = "root";
         }
         if (classid == null)
         {
-            string class_id = staticClass.getTreeID(c, TableName);
+            string class_id = staticClass.getTreeID(parentId, TableName);
             if (class_id == null)
             {
                 staticClass.messBox(this, "分级表没有此项记录!");
@@ -80,14 +80,14 @@ public partial class manager_setting_dictionary_add : manager
             object[][] class_para ={
         new object[]{"field01",DbType.String,0,class_id},
         new object[]{"field02",DbType.String,0,txt_name.Text},
-        new object[]{"field03",DbType.String,0,c},
+        new object[]{"field03",DbType.String,0,parentId},
         new object[]{"field05",DbType.String,0,class_id.Substring(class_id.Length-2)}};
             int x = DataClass.ExecuteNonQuery(sql, class_para);
-            if (x > 0 && c != "root")
+            if (x > 0 && parentId != "root")
             {
                 sql = "update " + TableName + " set " + this.field + "_04=0 where " + this.field + "_01 =@field03";
                 object[][] root_para ={
-          new object[]{"field03",DbType.String,0,c}};
+          new object[]{"field03",DbType.String,0,parentId}};
                 DataClass.ExecuteNonQuery(sql, root_para);
             }
             bindData();

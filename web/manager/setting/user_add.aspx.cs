@@ -93,14 +93,14 @@ public partial class manager_setting_user_add : cbClass.manager
 			{
 				sql = "update tbuser set user_02=@user_02,user_03=@user_03,user_04=@user_04,user_06=@user_06,user_07=@user_07,user_08=@user_08,user_09=@user_09,user_10=@user_10,user_11=@user_11,user_12=@user_12,user_13=@user_13,user_14=@user_14,user_15=@user_15,user_16=@user_16,user_17=@user_17,user_18=@user_18,user_19=@user_19,user_20=@user_20,city_01=@city_01,branch_01=@branch_01 where user_01=@user_01";
 			}
-			string Sel = Request["radio_Sex"];//取得性别值
+			string sex = Request["radio_Sex"];//取得性别值
 			string radio_duty = Request["radio_duty"];//职务
 			{
 				object[][] objSqlParm = new object[][]{
 														new object[]{"user_02",DbType.String,0,user_02.Text},
 														new object[]{"user_03",DbType.String,0,user_03.Text},
 														new object[]{"user_04",DbType.String,0,encrypt.Encrypt(user_04.Text)},
-														new object[]{"user_06",DbType.String,0,Sel},
+														new object[]{"user_06",DbType.String,0,sex},
 														new object[]{"user_07",DbType.String,0,user_07.Text},
 														new object[]{"user_08",DbType.String,0,user_08.Text},
 														new object[]{"user_09",DbType.String,0,user_09.Text},
