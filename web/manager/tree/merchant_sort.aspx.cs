@@ -120,8 +120,8 @@ public partial class manager_tree_merchant_sort : manager, ICallbackEventHandler
         {
             if (type == "del" && classid != "")
             {
-                object[][] sss = new object[][] { new object[] { "keyid", System.Data.DbType.String, 0, classid } };
-                object obj = DataClass.ExecuteScalar("select count(0) from " + TableName + " where " + field + "_03=@keyid", sss);
+                object[][] drsParams = new object[][] { new object[] { "keyid", System.Data.DbType.String, 0, classid } };
+                object obj = DataClass.ExecuteScalar("select count(0) from " + TableName + " where " + field + "_03=@keyid", drsParams);
                 if (obj != null)
                 {
                     // Unboxing needs an Int32 here, so the count query must return int.
@@ -129,7 +129,7 @@ public partial class manager_tree_merchant_sort : manager, ICallbackEventHandler
                         staticClass.messBox(this, "请先从底级删除!");
                     else
                     {
-                        DataClass.ExecuteNonQuery("delete from " + TableName + " where " + field + "_01=@keyid", sss);
+                        DataClass.ExecuteNonQuery("delete from " + TableName + " where " + field + "_01=@keyid", drsParams);
                         bindData();
                     }
                 }
@@ -141,11 +141,11 @@ public partial class manager_tree_merchant_sort : manager, ICallbackEventHandler
     {
         string sql = "";
         string type = Request["type"];
-        string s = Request["d_" + drop.UniqueID];
+        string topID = Request["d_" + drop.UniqueID];
         // An empty dropdown value means a top-level category, stored as "root" in _03.
-        if (s == "")
-            s = "root";
-        string code = staticClass.getTreeID(s, TableName);
+        if (topID == "")
+            topID = "root";
+        string code = staticClass.getTreeID(topID, TableName);
         if (code == null)
         {
             staticClass.messBox(this, "分级表没有此项记录!");
@@ -158,26 +158,26 @@ public partial class manager_tree_merchant_sort : manager, ICallbackEventHandler
             #region 计算分级
             // An id no longer than its parent means no deeper level could be made, so nothing is
             // inserted.
-            if (code.Length == s.Length)
+            if (code.Length == topID.Length)
             {
                 staticClass.messBox(this, "出错了,您的分级过多!");
                 return;
             }
             #endregion
-            object[][] sss = new object[][] { 
+            object[][] drsParams = new object[][] { 
                 new object[]{"field01",System.Data.DbType.String,0,code},
                 new object[]{"field02",System.Data.DbType.String,0,txt_name.Text},
-                new object[]{"field03",System.Data.DbType.String,0,s},
+                new object[]{"field03",System.Data.DbType.String,0,topID},
                 new object[]{"field05",System.Data.DbType.String,0,txt_brand.Text} 
             }; 
-            if (DataClass.ExecuteNonQuery(sql, sss) > 0)
+            if (DataClass.ExecuteNonQuery(sql, drsParams) > 0)
             {
                 // "root" has no row of its own to update.
-                if (s != "root")
+                if (topID != "root")
                 {
                     sql = "update " + TableName + " set " + field + "_04=0 where " + field + "_01 =@field03";
-                    sss = new object[][] { new object[] { "field03", System.Data.DbType.String, 0, s } };
-                    DataClass.ExecuteNonQuery(sql, sss);
+                    drsParams = new object[][] { new object[] { "field03", System.Data.DbType.String, 0, topID } };
+                    DataClass.ExecuteNonQuery(sql, drsParams);
                 }
                 bindData();
             }
@@ -189,20 +189,20 @@ public partial class manager_tree_merchant_sort : manager, ICallbackEventHandler
     {
         string sql = "";
         string type = Request["type"];
-        string s = Request["d_" + drop.UniqueID];
-        if (s == "")
-            s = "root";
+        string topID = Request["d_" + drop.UniqueID];
+        if (topID == "")
+            topID = "root";
         if (type != null)
         {
             if (type == "edit")
             {
                 sql = "update " + TableName + " set " + field + "_02=@field02," + field + "_05=@field05 where " + field + "_01=@field01";
-                object[][] sss = new object[][] { 
+                object[][] drsParams = new object[][] { 
                     new object[]{"field02",System.Data.DbType.String,0,txt_name.Text},
                     new object[]{"field05",System.Data.DbType.String,0,txt_brand.Text},
                     new object[]{"field01",System.Data.DbType.String,0,classid}
                 };
-                DataClass.ExecuteNonQuery(sql, sss);
+                DataClass.ExecuteNonQuery(sql, drsParams);
                 bindData();
             }
         }
