@@ -27,13 +27,13 @@ public partial class manager_desktop_message : manager
                 });
                 if (rV != null)
                 {
-                    string newRV=rV.ToString();
-                    if (newRV != "")
+                    string recipients=rV.ToString();
+                    if (recipients != "")
                     {
-                        newRV = newRV.Replace("," + cookies.userID + ",", ",");
+                        recipients = recipients.Replace("," + cookies.userID + ",", ",");
                         string upSql = "update tbmessage set message_08=@message_08 where message_01=@message_01";
                         if (DataClass.ExecuteNonQuery(upSql, new object[][]{
-                            new object[]{"message_08",DbType.String,0,newRV},
+                            new object[]{"message_08",DbType.String,0,recipients},
                             new object[]{"message_01",DbType.String,0,arr[j]}
                         }) > 0)
                         {
