@@ -24,11 +24,11 @@ public class manager_desktop_message_show : cbClass.manager
             if (dt.Rows.Count > 0)
             {
                 this.Page.DataBind();
-                string log=dt.Rows[0]["message_07"].ToString();
-                log = log.Replace(","+cbClass.cookies.userID+",",",");
+                string unreadUsers=dt.Rows[0]["message_07"].ToString();
+                unreadUsers = unreadUsers.Replace(","+cbClass.cookies.userID+",",",");
                 qStr = "update tbmessage set message_07=@message_07 where message_01=@message_01";
                 object[][] qPar1 = { 
-                new object[]{"message_07",DbType.String,0,log},
+                new object[]{"message_07",DbType.String,0,unreadUsers},
                  new object[]{"message_01",DbType.String,0,keyid}
                 };
                 cbClass.DataClass.ExecuteNonQuery(qStr, qPar1);
