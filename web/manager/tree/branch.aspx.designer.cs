@@ -103,8 +103,7 @@ public partial class manager_tree_branch : cbClass.manager, System.Web.SessionSt
     /// Auto-generated property.
     /// </remarks>
     protected global::System.Web.HttpApplication ApplicationInstance {
-        // Same as on the other two pages: the current request's application instance, read
-        // through Context each time.
+        // The current request's application instance, read through Context each time.
         get {
             return this.Context.ApplicationInstance;
         }

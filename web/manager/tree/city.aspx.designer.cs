@@ -78,13 +78,12 @@ public partial class manager_tree_city : cbClass.manager, System.Web.SessionStat
     /// Auto-generated property.
     /// </remarks>
     protected new global::System.Web.Profile.DefaultProfile Profile {
-        // The city page binds its controls by ID in the same way. It has no l_tit or txt_order
-        // field, so its code-behind cannot use the search title or the sort-order box that the
-        // category page has. IRequiresSessionState gives the page read and write session
+        // The city page binds its controls by ID. It has no l_tit or txt_order field, so its
+        // code-behind cannot use the search title or the sort-order box that the category page
+        // (type.aspx) has. IRequiresSessionState gives the page read and write session
         // state; without it, session is not loaded for the request.
         get {
-            // The same cast rule applies: a profile that is not a DefaultProfile throws here,
-            // and null is returned unchanged.
+            // A profile that is not a DefaultProfile throws here, and null is returned unchanged.
             return ((global::System.Web.Profile.DefaultProfile)(this.Context.Profile));
         }
     }
