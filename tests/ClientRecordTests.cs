@@ -5,7 +5,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Client records (issue 5): contacts, contact log, return calls, contracts, chances.</summary>
+/// <summary>Client records: contacts, contact log, return calls, contracts, chances.</summary>
 [Collection("site")]
 public class ClientRecordTests
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Issue 10: interface settings, sending through either channel, balance, phrases, pickers.</summary>
+/// <summary>Text messages: interface settings, sending through either channel, balance, phrases, pickers.</summary>
 [Collection("site")]
 public class MessageTests
 {

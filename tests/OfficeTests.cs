@@ -3,7 +3,7 @@ using System.Net.Http;
 using System.Text;
 using Xunit;
 
-/// <summary>Office: notices, documents, knowledge, plans (issue 7).</summary>
+/// <summary>Office: notices, documents, knowledge, plans.</summary>
 [Collection("site")]
 public class OfficeTests
 {

@@ -5,7 +5,7 @@ using System.IO.Compression;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Issue 9: activation, online update, portal and web-site forms, chart page.</summary>
+/// <summary>Vendor: activation, online update, portal and web-site forms, chart page.</summary>
 [Collection("site")]
 public class VendorTests
 {
